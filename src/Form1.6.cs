@@ -1,0 +1,577 @@
+namespace PDFSMPro
+{
+    using System;
+    using System.Diagnostics;
+    using System.IO;
+    using System.Runtime.CompilerServices;
+    using System.Windows.Forms;
+    using PdfSharp.Drawing;
+    using PdfSharp.Pdf;
+    using PdfSharp.Pdf.IO;
+
+    public partial class Form1 : System.Windows.Forms.Form
+    {
+        private void Extract3()
+        {
+            try
+            {
+                this.progressBar1.Visible = true;
+                this.progressBar1.Minimum = 0;
+                this.progressBar1.Maximum = this.listView1.Items.Count;
+                for (int i = 0; i < this.listView1.Items.Count; i++)
+                {
+                    PdfDocument document = new PdfDocument();
+                    // SubItems[4] holds the source path and SubItems[5] its password; Import mode
+                    // is needed so that pages can be copied into the new document.
+                    PdfDocument document2 = PdfReader.Open(this.listView1.Items[i].SubItems[4].Text, this.listView1.Items[i].SubItems[5].Text, PdfDocumentOpenMode.Import);
+                    string name = Path.GetFileNameWithoutExtension(this.listView1.Items[i].SubItems[4].Text);
+                    if (this.checkBoxMeta.Checked)
+                    {
+                        document.Info.Title = document2.Info.Title;
+                        document.Info.Author = document2.Info.Author;
+                        document.Info.Subject = document2.Info.Subject;
+                        document.Info.Keywords = document2.Info.Keywords;
+                    }
+                    else
+                    {
+                        document.Info.Title = this.textBoxMTitle.Text;
+                        document.Info.Author = this.textBoxMAuthor.Text;
+                        document.Info.Subject = this.textBoxMSubject.Text;
+                        document.Info.Keywords = this.textBoxMKeywords.Text;
+                    }
+                    document.Info.ModificationDate = DateTime.Now;
+                    int index = 0;
+                    while (index < document2.PageCount)
+                    {
+                        // OR1 and OR2 are 1-based page numbers while index is 0-based, so "index %
+                        // 2 == 0" keeps pages 1, 3, 5 and so on. For example, OR1=2 and OR2=7 keep
+                        // pages 3, 5 and 7.
+                        if ((index <= Convert.ToInt32(this.OR2.Value - 1)) && ((index >= Convert.ToInt32(this.OR1.Value - 1)) && ((index % 2) == 0)))
+                        {
+                            PdfPage page = document2.Pages[index];
+                            document.AddPage(page);
+                        }
+                        index++;
+                    }
+                    // If no page falls inside the range, no file is written, but the item still
+                    // counts as processed.
+                    if (document.PageCount >= 1)
+                    {
+                        string str2 = "Purchase RalvoTec PDF Split & Merge Pro to remove watermark";
+                        foreach (PdfPage page2 in document.Pages)
+                        {
+                            XGraphics gfx = XGraphics.FromPdfPage(page2, XGraphicsPdfPageOptions.Append);
+                            XFont font = new XFont("Georgia", 25.0, XFontStyle.Bold);
+                            XSize size = gfx.MeasureString(str2, font);
+                            // Rotating about the page centre needs a translate there, then the
+                            // rotation, then a translate back, in that order; otherwise the text
+                            // swings around the top-left corner.
+                            gfx.TranslateTransform(((double)page2.Width) / 2.0, ((double)page2.Height) / 2.0);
+                            // The text is rotated by the page's diagonal angle, negated so it runs
+                            // from lower-left to upper-right. On a 612x792 page, atan(792/612) is
+                            // about 52.3 degrees.
+                            gfx.RotateTransform(-Math.Atan(((double)page2.Height) / ((double)page2.Width)) * 180.0 / 3.1415926535897931);
+                            gfx.TranslateTransform(-((double)page2.Width) / 2.0, -((double)page2.Height) / 2.0);
+                            XStringFormat format = new XStringFormat();
+                            format.Alignment = XStringAlignment.Near;
+                            format.LineAlignment = XLineAlignment.Near;
+                            XBrush brush2 = new XSolidBrush(XColor.FromArgb(0xff, 0, 0, 0));
+                            // The centre point is offset by half the measured text size, so the
+                            // text's midpoint sits at the page centre once rotated.
+                            gfx.DrawString(str2, font, brush2, new XPoint((((double)page2.Width) - size.Width) / 2.0, (((double)page2.Height) - size.Height) / 2.0), format);
+                        }
+                        // A fixed suffix is used, so an existing file with the same name in the
+                        // save folder is overwritten, and two listed sources sharing a base name
+                        // write to the same output.
+                        document.Save(this.textBoxSavepath.Text + @"\" + name + "_extracted.pdf");
+                    }
+                    // This runs once per item, even when nothing was saved, so the bar reaches
+                    // Maximum exactly at the end of the loop.
+                    this.progressBar1.Value++;
+                }
+                MessageBox.Show("PDF pages extracted successfully.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                this.progressBar1.Value = 0;
+                this.progressBar1.Visible = false;
+            }
+            catch (Exception exception)
+            {
+                MessageBox.Show("Invalid Command! " + exception.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                this.progressBar1.Value = 0;
+                this.progressBar1.Visible = false;
+            }
+        }
+
+        private void Extract4()
+        {
+            try
+            {
+                this.progressBar1.Visible = true;
+                this.progressBar1.Minimum = 0;
+                this.progressBar1.Maximum = this.listView1.Items.Count;
+                for (int i = 0; i < this.listView1.Items.Count; i++)
+                {
+                    PdfDocument document = new PdfDocument();
+                    PdfDocument document2 = PdfReader.Open(this.listView1.Items[i].SubItems[4].Text, this.listView1.Items[i].SubItems[5].Text, PdfDocumentOpenMode.Import);
+                    string name = Path.GetFileNameWithoutExtension(this.listView1.Items[i].SubItems[4].Text);
+                    if (this.checkBoxMeta.Checked)
+                    {
+                        document.Info.Title = document2.Info.Title;
+                        document.Info.Author = document2.Info.Author;
+                        document.Info.Subject = document2.Info.Subject;
+                        document.Info.Keywords = document2.Info.Keywords;
+                    }
+                    else
+                    {
+                        document.Info.Title = this.textBoxMTitle.Text;
+                        document.Info.Author = this.textBoxMAuthor.Text;
+                        document.Info.Subject = this.textBoxMSubject.Text;
+                        document.Info.Keywords = this.textBoxMKeywords.Text;
+                    }
+                    document.Info.ModificationDate = DateTime.Now;
+                    int num2 = document2.PageCount;
+                    int num3 = 1;
+                    // num3 starts at index 1 and steps by 2, so all even-numbered pages (2, 4, 6
+                    // and so on) are taken, with no range limit. A 1-page document yields nothing
+                    // and is skipped.
+                    while (num3 < num2)
+                    {
+                        PdfPage page = document2.Pages[num3];
+                        document.AddPage(page);
+                        num3 += 2;
+                    }
+                    if (document.PageCount >= 1)
+                    {
+                        string str2 = "Purchase RalvoTec PDF Split & Merge Pro to remove watermark";
+                        foreach (PdfPage page2 in document.Pages)
+                        {
+                            XGraphics gfx = XGraphics.FromPdfPage(page2, XGraphicsPdfPageOptions.Append);
+                            XFont font = new XFont("Georgia", 25.0, XFontStyle.Bold);
+                            XSize size = gfx.MeasureString(str2, font);
+                            gfx.TranslateTransform(((double)page2.Width) / 2.0, ((double)page2.Height) / 2.0);
+                            gfx.RotateTransform(-Math.Atan(((double)page2.Height) / ((double)page2.Width)) * 180.0 / 3.1415926535897931);
+                            gfx.TranslateTransform(-((double)page2.Width) / 2.0, -((double)page2.Height) / 2.0);
+                            XStringFormat format = new XStringFormat();
+                            format.Alignment = XStringAlignment.Near;
+                            format.LineAlignment = XLineAlignment.Near;
+                            XBrush brush2 = new XSolidBrush(XColor.FromArgb(0xff, 0, 0, 0));
+                            gfx.DrawString(str2, font, brush2, new XPoint((((double)page2.Width) - size.Width) / 2.0, (((double)page2.Height) - size.Height) / 2.0), format);
+                        }
+                        document.Save(this.textBoxSavepath.Text + @"\" + name + "_extracted.pdf");
+                    }
+                    this.progressBar1.Value++;
+                }
+                MessageBox.Show("PDF pages extracted successfully.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                this.progressBar1.Value = 0;
+                this.progressBar1.Visible = false;
+            }
+            catch (Exception exception)
+            {
+                MessageBox.Show("Invalid Command! " + exception.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                this.progressBar1.Value = 0;
+                this.progressBar1.Visible = false;
+            }
+        }
+
+        private void Extract5()
+        {
+            try
+            {
+                this.progressBar1.Visible = true;
+                this.progressBar1.Minimum = 0;
+                this.progressBar1.Maximum = this.listView1.Items.Count;
+                for (int i = 0; i < this.listView1.Items.Count; i++)
+                {
+                    PdfDocument document = new PdfDocument();
+                    PdfDocument document2 = PdfReader.Open(this.listView1.Items[i].SubItems[4].Text, this.listView1.Items[i].SubItems[5].Text, PdfDocumentOpenMode.Import);
+                    string name = Path.GetFileNameWithoutExtension(this.listView1.Items[i].SubItems[4].Text);
+                    if (this.checkBoxMeta.Checked)
+                    {
+                        document.Info.Title = document2.Info.Title;
+                        document.Info.Author = document2.Info.Author;
+                        document.Info.Subject = document2.Info.Subject;
+                        document.Info.Keywords = document2.Info.Keywords;
+                    }
+                    else
+                    {
+                        document.Info.Title = this.textBoxMTitle.Text;
+                        document.Info.Author = this.textBoxMAuthor.Text;
+                        document.Info.Subject = this.textBoxMSubject.Text;
+                        document.Info.Keywords = this.textBoxMKeywords.Text;
+                    }
+                    document.Info.ModificationDate = DateTime.Now;
+                    int index = 0;
+                    while (index < document2.PageCount)
+                    {
+                        // An odd 0-based index means an even 1-based page. With ER1=1 and ER2=6,
+                        // pages 2, 4 and 6 are kept.
+                        if ((index <= Convert.ToInt32(this.ER2.Value - 1)) && ((index >= Convert.ToInt32(this.ER1.Value - 1)) && ((index % 2) != 0)))
+                        {
+                            PdfPage page = document2.Pages[index];
+                            document.AddPage(page);
+                        }
+                        index++;
+                    }
+                    if (document.PageCount >= 1)
+                    {
+                        string str4 = "Purchase RalvoTec PDF Split & Merge Pro to remove watermark";
+                        foreach (PdfPage page2 in document.Pages)
+                        {
+                            XGraphics gfx = XGraphics.FromPdfPage(page2, XGraphicsPdfPageOptions.Append);
+                            XFont font = new XFont("Georgia", 25.0, XFontStyle.Bold);
+                            XSize size = gfx.MeasureString(str4, font);
+                            gfx.TranslateTransform(((double)page2.Width) / 2.0, ((double)page2.Height) / 2.0);
+                            gfx.RotateTransform(-Math.Atan(((double)page2.Height) / ((double)page2.Width)) * 180.0 / 3.1415926535897931);
+                            gfx.TranslateTransform(-((double)page2.Width) / 2.0, -((double)page2.Height) / 2.0);
+                            XStringFormat format = new XStringFormat();
+                            format.Alignment = XStringAlignment.Near;
+                            format.LineAlignment = XLineAlignment.Near;
+                            XBrush brush2 = new XSolidBrush(XColor.FromArgb(0xff, 0, 0, 0));
+                            gfx.DrawString(str4, font, brush2, new XPoint((((double)page2.Width) - size.Width) / 2.0, (((double)page2.Height) - size.Height) / 2.0), format);
+                        }
+                        document.Save(this.textBoxSavepath.Text + @"\" + name + "_extracted.pdf");
+                    }
+                    this.progressBar1.Value++;
+                }
+                MessageBox.Show("PDF pages extracted successfully.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                this.progressBar1.Value = 0;
+                this.progressBar1.Visible = false;
+            }
+            catch (Exception exception)
+            {
+                MessageBox.Show("Invalid Command! " + exception.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                this.progressBar1.Value = 0;
+                this.progressBar1.Visible = false;
+            }
+        }
+
+        private void Extract6()
+        {
+            try
+            {
+                this.progressBar1.Visible = true;
+                this.progressBar1.Minimum = 0;
+                this.progressBar1.Maximum = this.listView1.Items.Count;
+                int num2 = 0;
+                for (int i = 0; i < this.listView1.Items.Count; i++)
+                {
+                    string[] strArray = null;
+                    // The item's own Text, when not empty, holds its page list and takes priority
+                    // over the shared custom box. num2 moves in step with i, so both point to the
+                    // same item.
+                    if (this.listView1.Items[num2].Text != "")
+                    {
+                        // The list format is comma-separated entries, each either a single 1-based
+                        // page ("4") or an inclusive range ("2-5"). A value that is not a number
+                        // makes Convert.ToInt32 throw, which ends the batch.
+                        strArray = this.listView1.Items[num2].Text.Split(new char[] { ',' });
+                    }
+                    else if (this.textBoxCustom.Text != "")
+                    {
+                        strArray = this.textBoxCustom.Text.Split(new char[] { ',' });
+                    }
+                    else
+                    {
+                        // The fallback builds "1-N" from SubItems[2], meaning every page is
+                        // selected when no list is given anywhere.
+                        strArray = Convert.ToString("1-" + this.listView1.Items[num2].SubItems[2].Text).Split(new char[] { ',' });
+                    }
+                    PdfDocument document = new PdfDocument();
+                    PdfDocument document2 = PdfReader.Open(this.listView1.Items[i].SubItems[4].Text, this.listView1.Items[i].SubItems[5].Text, PdfDocumentOpenMode.Import);
+                    string name = Path.GetFileNameWithoutExtension(this.listView1.Items[i].SubItems[4].Text);
+                    if (this.checkBoxMeta.Checked)
+                    {
+                        document.Info.Title = document2.Info.Title;
+                        document.Info.Author = document2.Info.Author;
+                        document.Info.Subject = document2.Info.Subject;
+                        document.Info.Keywords = document2.Info.Keywords;
+                    }
+                    else
+                    {
+                        document.Info.Title = this.textBoxMTitle.Text;
+                        document.Info.Author = this.textBoxMAuthor.Text;
+                        document.Info.Subject = this.textBoxMSubject.Text;
+                        document.Info.Keywords = this.textBoxMKeywords.Text;
+                    }
+                    document.Info.ModificationDate = DateTime.Now;
+                    int num4 = document2.PageCount;
+                    // Pages are visited in document order and each is added at most once, so
+                    // overlapping or out-of-order entries such as "5,1-3,2" still give pages 1, 2,
+                    // 3 and 5 in that order.
+                    for (int j = 0; j < document2.PageCount; j++)
+                    {
+                        int num5 = 0;
+                        for (int k = 0; k <= strArray.GetUpperBound(0); k++)
+                        {
+                            if (strArray[k].Contains("-"))
+                            {
+                                string[] strArray2 = null;
+                                // Only the first two parts of a range are read: "2-5" covers
+                                // 0-based indexes 1 through 4. Numbers past the page count simply
+                                // match nothing.
+                                strArray2 = strArray[k].Split(new char[] { '-' });
+                                if ((j >= (Convert.ToInt32(strArray2[0]) - 1)) && (j <= (Convert.ToInt32(strArray2[1]) - 1)))
+                                {
+                                    num5 = 1;
+                                }
+                            }
+                            else if ((Convert.ToInt32(strArray[k]) - 1) == j)
+                            {
+                                num5 = 1;
+                            }
+                        }
+                        if (num5 == 1)
+                        {
+                            PdfPage page = document2.Pages[j];
+                            document.AddPage(page);
+                        }
+                    }
+                    if (document.PageCount >= 1)
+                    {
+                        string str2 = "Purchase RalvoTec PDF Split & Merge Pro to remove watermark";
+                        foreach (PdfPage page2 in document.Pages)
+                        {
+                            XGraphics gfx = XGraphics.FromPdfPage(page2, XGraphicsPdfPageOptions.Append);
+                            XFont font = new XFont("Georgia", 25.0, XFontStyle.Bold);
+                            XSize size = gfx.MeasureString(str2, font);
+                            gfx.TranslateTransform(((double)page2.Width) / 2.0, ((double)page2.Height) / 2.0);
+                            gfx.RotateTransform(-Math.Atan(((double)page2.Height) / ((double)page2.Width)) * 180.0 / 3.1415926535897931);
+                            gfx.TranslateTransform(-((double)page2.Width) / 2.0, -((double)page2.Height) / 2.0);
+                            XStringFormat format = new XStringFormat();
+                            format.Alignment = XStringAlignment.Near;
+                            format.LineAlignment = XLineAlignment.Near;
+                            XBrush brush2 = new XSolidBrush(XColor.FromArgb(0xff, 0, 0, 0));
+                            gfx.DrawString(str2, font, brush2, new XPoint((((double)page2.Width) - size.Width) / 2.0, (((double)page2.Height) - size.Height) / 2.0), format);
+                        }
+                        document.Save(this.textBoxSavepath.Text + @"\" + name + "_extracted.pdf");
+                    }
+                    num2++;
+                    this.progressBar1.Value++;
+                }
+                MessageBox.Show("PDF pages extracted successfully.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                this.progressBar1.Value = 0;
+                this.progressBar1.Visible = false;
+            }
+            catch (Exception exception)
+            {
+                MessageBox.Show("Invalid Command! " + exception.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                this.progressBar1.Value = 0;
+                this.progressBar1.Visible = false;
+            }
+        }
+
+        private void PrependPDF()
+        {
+            try
+            {
+                this.progressBar1.Visible = true;
+                this.progressBar1.Minimum = 0;
+                this.progressBar1.Maximum = this.listView1.Items.Count;
+                int index = 0;
+                while (index < this.listView1.Items.Count)
+                {
+                    string name = Path.GetFileNameWithoutExtension(this.listView1.Items[index].SubItems[4].Text);
+                    string[] strArray1 = null;
+                    // The fixed files in textBoxFix come first and the listed item comes last, so
+                    // its pages end up at the back of the result. Spaces around the commas are not
+                    // trimmed per entry.
+                    string str2 = this.textBoxFix.Text.Trim() + "," + this.listView1.Items[index].SubItems[4].Text;
+                    strArray1 = str2.Split(new char[] { ',' });
+                    PdfDocument doc1 = new PdfDocument();
+                    foreach (string str3 in strArray1)
+                    {
+                        PdfDocument document;
+                        try
+                        {
+                            // Each file is tried first with the listed item's password and, if
+                            // that open throws, with the shared append password. A failure on the
+                            // second try reaches the outer handler.
+                            document = PdfReader.Open(str3, this.listView1.Items[index].SubItems[5].Text, PdfDocumentOpenMode.Import);
+                        }
+                        catch
+                        {
+                            document = PdfReader.Open(str3, this.textBoxAppendPass.Text.Trim(), PdfDocumentOpenMode.Import);
+                        }
+                        // This is set anew for every source file, so with the checkbox on, the
+                        // metadata of the last file read wins, which here is the listed item
+                        // itself.
+                        if (this.checkBoxMeta.Checked)
+                        {
+                            doc1.Info.Title = document.Info.Title;
+                            doc1.Info.Author = document.Info.Author;
+                            doc1.Info.Subject = document.Info.Subject;
+                            doc1.Info.Keywords = document.Info.Keywords;
+                        }
+                        else
+                        {
+                            doc1.Info.Title = this.textBoxMTitle.Text;
+                            doc1.Info.Author = this.textBoxMAuthor.Text;
+                            doc1.Info.Subject = this.textBoxMSubject.Text;
+                            doc1.Info.Keywords = this.textBoxMKeywords.Text;
+                        }
+                        doc1.Info.ModificationDate = DateTime.Now;
+                        int pageCount = document.PageCount;
+                        for (int i = 0; i < pageCount; i++)
+                        {
+                            PdfPage page = document.Pages[i];
+                            doc1.AddPage(page);
+                        }
+                    }
+                    string str4 = "Purchase RalvoTec PDF Split & Merge Pro to remove watermark";
+                    foreach (PdfPage page2 in doc1.Pages)
+                    {
+                        XGraphics gfx = XGraphics.FromPdfPage(page2, XGraphicsPdfPageOptions.Append);
+                        XFont font = new XFont("Georgia", 25.0, XFontStyle.Bold);
+                        XSize size = gfx.MeasureString(str4, font);
+                        gfx.TranslateTransform(((double)page2.Width) / 2.0, ((double)page2.Height) / 2.0);
+                        gfx.RotateTransform(-Math.Atan(((double)page2.Height) / ((double)page2.Width)) * 180.0 / 3.1415926535897931);
+                        gfx.TranslateTransform(-((double)page2.Width) / 2.0, -((double)page2.Height) / 2.0);
+                        XStringFormat format = new XStringFormat();
+                        format.Alignment = XStringAlignment.Near;
+                        format.LineAlignment = XLineAlignment.Near;
+                        XBrush brush2 = new XSolidBrush(XColor.FromArgb(0xff, 0, 0, 0));
+                        gfx.DrawString(str4, font, brush2, new XPoint((((double)page2.Width) - size.Width) / 2.0, (((double)page2.Height) - size.Height) / 2.0), format);
+                        // Each XGraphics is disposed before the next page, so all drawing is
+                        // finished before Save.
+                        gfx.Dispose();
+                    }
+                    doc1.Save(this.textBoxSavepath.Text + @"\" + name + "_prefix.pdf");
+                    this.progressBar1.Value++;
+                    index++;
+                }
+                MessageBox.Show("PDF file prepended successfully.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                this.progressBar1.Value = 0;
+                this.progressBar1.Visible = false;
+            }
+            catch (Exception exception)
+            {
+                // The PDFsharp iref-stream error is detected by exact message text, so a change in
+                // the library's wording sends it down the generic error path.
+                if (exception.Message == "Cannot handle iref streams. The current implementation of PDFsharp cannot handle this PDF feature introduced with Acrobat 6.")
+                {
+                    DialogResult result = MessageBox.Show("Cannot handle PDF IREF streams? Would you like to fix the pdf now?", "Fix PDF?", MessageBoxButtons.YesNo);
+                    if (result == DialogResult.Yes)
+                    {
+                        // The fix flag is set before Application.Exit so that closing handlers can
+                        // read it. Exit only posts the shutdown, so the external repair tool still
+                        // starts on the next line.
+                        this.fix = 1;
+                        Application.Exit();
+                        Process.Start(Application.StartupPath + @"\fixpdf.exe");
+                    }
+                    this.progressBar1.Value = 0;
+                    this.progressBar1.Visible = false;
+                }
+                else
+                {
+                    MessageBox.Show("Invalid Command! " + exception.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    this.progressBar1.Value = 0;
+                    this.progressBar1.Visible = false;
+                }
+            }
+        }
+
+        private void AppendPDF()
+        {
+            try
+            {
+                this.progressBar1.Visible = true;
+                this.progressBar1.Minimum = 0;
+                this.progressBar1.Maximum = this.listView1.Items.Count;
+                int index = 0;
+                while (index < this.listView1.Items.Count)
+                {
+                    string name = Path.GetFileNameWithoutExtension(this.listView1.Items[index].SubItems[4].Text);
+                    string[] strArray1 = null;
+
+                    // The listed item comes first, followed by the fixed files, giving its pages
+                    // at the front.
+                    string str2 = this.listView1.Items[index].SubItems[4].Text + "," + this.textBoxFix.Text.Trim();
+                    strArray1 = str2.Split(new char[] { ',' });
+                    PdfDocument doc1 = new PdfDocument();
+
+                    int counter = 0;
+
+                    foreach (string str3 in strArray1)
+                    {
+                        PdfDocument document;
+                        try
+                        {
+                            document = PdfReader.Open(str3, this.listView1.Items[index].SubItems[5].Text, PdfDocumentOpenMode.Import);
+                        }
+                        catch
+                        {
+                            document = PdfReader.Open(str3, this.textBoxAppendPass.Text.Trim(), PdfDocumentOpenMode.Import);
+                        }
+                        // The counter limits copying of source metadata to the first file, which
+                        // is the listed item. With the checkbox off, the form fields are written
+                        // for every file, with the same result.
+                        if (this.checkBoxMeta.Checked == true && counter == 0)
+                        {
+                            doc1.Info.Title = document.Info.Title;
+                            doc1.Info.Author = document.Info.Author;
+                            doc1.Info.Subject = document.Info.Subject;
+                            doc1.Info.Keywords = document.Info.Keywords;
+                        }
+                        else if (!this.checkBoxMeta.Checked)
+                        {
+                            doc1.Info.Title = this.textBoxMTitle.Text;
+                            doc1.Info.Author = this.textBoxMAuthor.Text;
+                            doc1.Info.Subject = this.textBoxMSubject.Text;
+                            doc1.Info.Keywords = this.textBoxMKeywords.Text;
+                        }
+                        doc1.Info.ModificationDate = DateTime.Now;
+                        int pageCount = document.PageCount;
+                        for (int i = 0; i < pageCount; i++)
+                        {
+                            PdfPage page = document.Pages[i];
+                            doc1.AddPage(page);
+                        }
+                        counter++;
+                    }
+                    string str4 = "Purchase RalvoTec PDF Split & Merge Pro to remove watermark";
+                    foreach (PdfPage page2 in doc1.Pages)
+                    {
+                        XGraphics gfx = XGraphics.FromPdfPage(page2, XGraphicsPdfPageOptions.Append);
+                        XFont font = new XFont("Georgia", 25.0, XFontStyle.Bold);
+                        XSize size = gfx.MeasureString(str4, font);
+                        gfx.TranslateTransform(((double)page2.Width) / 2.0, ((double)page2.Height) / 2.0);
+                        gfx.RotateTransform(-Math.Atan(((double)page2.Height) / ((double)page2.Width)) * 180.0 / 3.1415926535897931);
+                        gfx.TranslateTransform(-((double)page2.Width) / 2.0, -((double)page2.Height) / 2.0);
+                        XStringFormat format = new XStringFormat();
+                        format.Alignment = XStringAlignment.Near;
+                        format.LineAlignment = XLineAlignment.Near;
+                        XBrush brush2 = new XSolidBrush(XColor.FromArgb(0xff, 0, 0, 0));
+                        gfx.DrawString(str4, font, brush2, new XPoint((((double)page2.Width) - size.Width) / 2.0, (((double)page2.Height) - size.Height) / 2.0), format);
+                    }
+                    doc1.Save(this.textBoxSavepath.Text + @"\" + name + "_postfix.pdf");
+                    this.progressBar1.Value++;
+                    index++;
+                }
+                MessageBox.Show("PDF file Appended successfully.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                this.progressBar1.Value = 0;
+                this.progressBar1.Visible = false;
+            }
+            catch (Exception exception)
+            {
+                if (exception.Message == "Cannot handle iref streams. The current implementation of PDFsharp cannot handle this PDF feature introduced with Acrobat 6.")
+                {
+                    DialogResult result = MessageBox.Show("Cannot handle IREF Stream? Would you like to fix the issue now?", "Fix PDF", MessageBoxButtons.YesNo);
+                    if (result == DialogResult.Yes)
+                    {
+                        this.fix = 1;
+                        Application.Exit();
+                        Process.Start(Application.StartupPath + @"\fixpdf.exe");
+                    }
+                    this.progressBar1.Value = 0;
+                    this.progressBar1.Visible = false;
+                }
+                else
+                {
+                    MessageBox.Show("Invalid Command! " + exception.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    this.progressBar1.Value = 0;
+                    this.progressBar1.Visible = false;
+                }
+            }
+        }
+    }
+}
