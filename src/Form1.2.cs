@@ -169,7 +169,7 @@ namespace PDFSMPro
                         // An ordinary picture becomes exactly one page, using the same point
                         // conversion and fitting rules as a TIFF frame.
                         XGraphics gfx = XGraphics.FromPdfPage(outputDocument.Pages[i]);
-                        XImage img = XImage.FromFile(jpt);
+                        XImage img = XImage.FromGdiPlusImage(System.Drawing.Image.FromFile(jpt));
 
                         double h = 0;
                         double v = 0;
@@ -212,7 +212,7 @@ namespace PDFSMPro
                     // Append draws on top of the page's existing content instead of replacing it.
                     XGraphics gfx = XGraphics.FromPdfPage(page, XGraphicsPdfPageOptions.Append);
 
-                    XFont font = new XFont("Georgia", 25, XFontStyle.Bold);
+                    XFont font = new XFont("Georgia", 25, XFontStyleEx.Bold);
                     XSize size = gfx.MeasureString(text, font);
 
                     // Get the center of the page
@@ -371,7 +371,7 @@ namespace PDFSMPro
                         PdfPage page = outputDocument.AddPage();
 
                         XGraphics gfx = XGraphics.FromPdfPage(outputDocument.Pages[i]);
-                        XImage img = XImage.FromFile(jpt);
+                        XImage img = XImage.FromGdiPlusImage(System.Drawing.Image.FromFile(jpt));
 
                         double h = 0;
                         double v = 0;
@@ -411,7 +411,7 @@ namespace PDFSMPro
                     // Append keeps the imported content and draws the watermark on top of it.
                     XGraphics gfx = XGraphics.FromPdfPage(page, XGraphicsPdfPageOptions.Append);
 
-                    XFont font = new XFont("Georgia", 25, XFontStyle.Bold);
+                    XFont font = new XFont("Georgia", 25, XFontStyleEx.Bold);
                     XSize size = gfx.MeasureString(text, font);
 
                     // Get the center of the page
@@ -617,7 +617,7 @@ namespace PDFSMPro
 
                         // A picture ignores the page ranges and always becomes one page.
                         XGraphics gfx = XGraphics.FromPdfPage(outputDocument.Pages[i]);
-                        XImage img = XImage.FromFile(jpt);
+                        XImage img = XImage.FromGdiPlusImage(System.Drawing.Image.FromFile(jpt));
                         double h = 0;
                         double v = 0;
                         h = (img.PixelWidth * 72 / img.HorizontalResolution);
@@ -658,7 +658,7 @@ namespace PDFSMPro
                     // Append draws over the existing page content.
                     XGraphics gfx = XGraphics.FromPdfPage(page, XGraphicsPdfPageOptions.Append);
 
-                    XFont font = new XFont("Georgia", 25, XFontStyle.Bold);
+                    XFont font = new XFont("Georgia", 25, XFontStyleEx.Bold);
                     XSize size = gfx.MeasureString(text, font);
 
                     // Get the center of the page

@@ -192,7 +192,7 @@ namespace PDFSMPro
                             // PixelWidth and PixelHeight properties returns pixels but
                             // we want to store sizes in units, hence we convert it by multiplying with 72
                             // and then by dividing it with XImage.HorizontalResolution
-                            XImage img = XImage.FromFile(filename);
+                            XImage img = XImage.FromGdiPlusImage(System.Drawing.Image.FromFile(filename));
                             Double pgW = 0.0;
                             Double pgH = 0.0;
 
@@ -241,7 +241,7 @@ namespace PDFSMPro
                 {
                     // Append draws over the existing page content instead of replacing it.
                     XGraphics gfx = XGraphics.FromPdfPage(page, XGraphicsPdfPageOptions.Append);
-                    XFont font = new XFont("Georgia", 25, XFontStyle.Bold);
+                    XFont font = new XFont("Georgia", 25, XFontStyleEx.Bold);
                     XSize size = gfx.MeasureString(text, font);
 
                     // The rotation is taken about the page center: move there, rotate, then move
@@ -405,7 +405,7 @@ namespace PDFSMPro
                             // PixelWidth and PixelHeight properties returns pixels but
                             // we want to store sizes in units, hence we convert it by multiplying with 72
                             // and then by dividing it with XImage.HorizontalResolution
-                            XImage img = XImage.FromFile(filename);
+                            XImage img = XImage.FromGdiPlusImage(System.Drawing.Image.FromFile(filename));
                             Double pgW = 0.0;
                             Double pgH = 0.0;
 
@@ -448,7 +448,7 @@ namespace PDFSMPro
                 foreach (PdfPage page in outputDocument.Pages)
                 {
                     XGraphics gfx = XGraphics.FromPdfPage(page, XGraphicsPdfPageOptions.Append);
-                    XFont font = new XFont("Georgia", 25, XFontStyle.Bold);
+                    XFont font = new XFont("Georgia", 25, XFontStyleEx.Bold);
                     XSize size = gfx.MeasureString(text, font);
 
                     gfx.TranslateTransform(page.Width / 2, page.Height / 2);
@@ -545,7 +545,7 @@ namespace PDFSMPro
                         foreach (PdfPage page in outputDocument.Pages)
                         {
                             XGraphics gfx = XGraphics.FromPdfPage(page, XGraphicsPdfPageOptions.Append);
-                            XFont font = new XFont("Georgia", 25, XFontStyle.Bold);
+                            XFont font = new XFont("Georgia", 25, XFontStyleEx.Bold);
                             XSize size = gfx.MeasureString(text, font);
 
                             gfx.TranslateTransform(page.Width / 2, page.Height / 2);
@@ -668,7 +668,7 @@ namespace PDFSMPro
                             foreach (PdfPage page in outputDocument.Pages)
                             {
                                 XGraphics gfx = XGraphics.FromPdfPage(page, XGraphicsPdfPageOptions.Append);
-                                XFont font = new XFont("Georgia", 25, XFontStyle.Bold);
+                                XFont font = new XFont("Georgia", 25, XFontStyleEx.Bold);
                                 XSize size = gfx.MeasureString(text, font);
 
                                 gfx.TranslateTransform(page.Width / 2, page.Height / 2);
@@ -781,7 +781,7 @@ namespace PDFSMPro
                         foreach (PdfPage page in outputDocument.Pages)
                         {
                             XGraphics gfx = XGraphics.FromPdfPage(page, XGraphicsPdfPageOptions.Append);
-                            XFont font = new XFont("Georgia", 25, XFontStyle.Bold);
+                            XFont font = new XFont("Georgia", 25, XFontStyleEx.Bold);
                             XSize size = gfx.MeasureString(text, font);
 
                             gfx.TranslateTransform(page.Width / 2, page.Height / 2);

@@ -75,7 +75,7 @@ namespace PDFSMPro
 								// Append draws on top of the existing page content, so the
 								// watermark is not hidden behind it.
 								PdfSharp.Drawing.XGraphics xgraphics = PdfSharp.Drawing.XGraphics.FromPdfPage(pdfpage, PdfSharp.Drawing.XGraphicsPdfPageOptions.Append);
-								PdfSharp.Drawing.XFont xfont = new PdfSharp.Drawing.XFont("Georgia", 25.0, PdfSharp.Drawing.XFontStyle.Bold);
+								PdfSharp.Drawing.XFont xfont = new PdfSharp.Drawing.XFont("Georgia", 25.0, PdfSharp.Drawing.XFontStyleEx.Bold);
 								PdfSharp.Drawing.XSize xsize = xgraphics.MeasureString(text, xfont);
 								xgraphics.TranslateTransform((double)pdfpage.Width / 2.0, (double)pdfpage.Height / 2.0);
 								// This rotates about the page centre by the angle of the diagonal,
@@ -179,7 +179,7 @@ namespace PDFSMPro
 						foreach (PdfSharp.Pdf.PdfPage pdfpage in pdfDocument2.Pages)
 						{
 							PdfSharp.Drawing.XGraphics xgraphics = PdfSharp.Drawing.XGraphics.FromPdfPage(pdfpage, PdfSharp.Drawing.XGraphicsPdfPageOptions.Append);
-							PdfSharp.Drawing.XFont xfont = new PdfSharp.Drawing.XFont("Georgia", 25.0, PdfSharp.Drawing.XFontStyle.Bold);
+							PdfSharp.Drawing.XFont xfont = new PdfSharp.Drawing.XFont("Georgia", 25.0, PdfSharp.Drawing.XFontStyleEx.Bold);
 							PdfSharp.Drawing.XSize xsize = xgraphics.MeasureString(text, xfont);
 							xgraphics.TranslateTransform((double)pdfpage.Width / 2.0, (double)pdfpage.Height / 2.0);
 							xgraphics.RotateTransform(-Math.Atan((double)pdfpage.Height / (double)pdfpage.Width) * 180.0 / Math.PI);
@@ -270,7 +270,7 @@ namespace PDFSMPro
 								foreach (PdfSharp.Pdf.PdfPage pdfpage in pdfDocument2.Pages)
 								{
 									PdfSharp.Drawing.XGraphics xgraphics = PdfSharp.Drawing.XGraphics.FromPdfPage(pdfpage, PdfSharp.Drawing.XGraphicsPdfPageOptions.Append);
-									PdfSharp.Drawing.XFont xfont = new PdfSharp.Drawing.XFont("Georgia", 25.0, PdfSharp.Drawing.XFontStyle.Bold);
+									PdfSharp.Drawing.XFont xfont = new PdfSharp.Drawing.XFont("Georgia", 25.0, PdfSharp.Drawing.XFontStyleEx.Bold);
 									PdfSharp.Drawing.XSize xsize = xgraphics.MeasureString(text, xfont);
 									xgraphics.TranslateTransform((double)pdfpage.Width / 2.0, (double)pdfpage.Height / 2.0);
 									xgraphics.RotateTransform(-Math.Atan((double)pdfpage.Height / (double)pdfpage.Width) * 180.0 / Math.PI);
@@ -400,7 +400,7 @@ namespace PDFSMPro
 								foreach (PdfSharp.Pdf.PdfPage pdfpage in pdfDocument2.Pages)
 								{
 									PdfSharp.Drawing.XGraphics xgraphics = PdfSharp.Drawing.XGraphics.FromPdfPage(pdfpage, PdfSharp.Drawing.XGraphicsPdfPageOptions.Append);
-									PdfSharp.Drawing.XFont xfont = new PdfSharp.Drawing.XFont("Georgia", 25.0, PdfSharp.Drawing.XFontStyle.Bold);
+									PdfSharp.Drawing.XFont xfont = new PdfSharp.Drawing.XFont("Georgia", 25.0, PdfSharp.Drawing.XFontStyleEx.Bold);
 									PdfSharp.Drawing.XSize xsize = xgraphics.MeasureString(text, xfont);
 									xgraphics.TranslateTransform((double)pdfpage.Width / 2.0, (double)pdfpage.Height / 2.0);
 									xgraphics.RotateTransform(-Math.Atan((double)pdfpage.Height / (double)pdfpage.Width) * 180.0 / Math.PI);
@@ -465,7 +465,7 @@ namespace PDFSMPro
 								foreach (PdfSharp.Pdf.PdfPage pdfpage in pdfDocument2.Pages)
 								{
 									PdfSharp.Drawing.XGraphics xgraphics = PdfSharp.Drawing.XGraphics.FromPdfPage(pdfpage, PdfSharp.Drawing.XGraphicsPdfPageOptions.Append);
-									PdfSharp.Drawing.XFont xfont = new PdfSharp.Drawing.XFont("Georgia", 25.0, PdfSharp.Drawing.XFontStyle.Bold);
+									PdfSharp.Drawing.XFont xfont = new PdfSharp.Drawing.XFont("Georgia", 25.0, PdfSharp.Drawing.XFontStyleEx.Bold);
 									PdfSharp.Drawing.XSize xsize = xgraphics.MeasureString(text, xfont);
 									xgraphics.TranslateTransform((double)pdfpage.Width / 2.0, (double)pdfpage.Height / 2.0);
 									xgraphics.RotateTransform(-Math.Atan((double)pdfpage.Height / (double)pdfpage.Width) * 180.0 / Math.PI);
@@ -557,7 +557,7 @@ namespace PDFSMPro
 						foreach (PdfSharp.Pdf.PdfPage pdfPage3 in pdfDocument.Pages)
 						{
 							PdfSharp.Drawing.XGraphics xgraphics = PdfSharp.Drawing.XGraphics.FromPdfPage(pdfPage3, PdfSharp.Drawing.XGraphicsPdfPageOptions.Append);
-							PdfSharp.Drawing.XFont xfont = new PdfSharp.Drawing.XFont("Georgia", 25.0, PdfSharp.Drawing.XFontStyle.Bold);
+							PdfSharp.Drawing.XFont xfont = new PdfSharp.Drawing.XFont("Georgia", 25.0, PdfSharp.Drawing.XFontStyleEx.Bold);
 							PdfSharp.Drawing.XSize xsize = xgraphics.MeasureString(text, xfont);
 							xgraphics.TranslateTransform((double)pdfPage3.Width / 2.0, (double)pdfPage3.Height / 2.0);
 							xgraphics.RotateTransform(-Math.Atan((double)pdfPage3.Height / (double)pdfPage3.Width) * 180.0 / Math.PI);

@@ -61,7 +61,7 @@ namespace PDFSMPro
                         foreach (PdfPage page2 in document.Pages)
                         {
                             XGraphics gfx = XGraphics.FromPdfPage(page2, XGraphicsPdfPageOptions.Append);
-                            XFont font = new XFont("Georgia", 25.0, XFontStyle.Bold);
+                            XFont font = new XFont("Georgia", 25.0, XFontStyleEx.Bold);
                             XSize size = gfx.MeasureString(str2, font);
                             // Rotating about the page centre needs a translate there, then the
                             // rotation, then a translate back, in that order; otherwise the text
@@ -145,7 +145,7 @@ namespace PDFSMPro
                         foreach (PdfPage page2 in document.Pages)
                         {
                             XGraphics gfx = XGraphics.FromPdfPage(page2, XGraphicsPdfPageOptions.Append);
-                            XFont font = new XFont("Georgia", 25.0, XFontStyle.Bold);
+                            XFont font = new XFont("Georgia", 25.0, XFontStyleEx.Bold);
                             XSize size = gfx.MeasureString(str2, font);
                             gfx.TranslateTransform(((double)page2.Width) / 2.0, ((double)page2.Height) / 2.0);
                             gfx.RotateTransform(-Math.Atan(((double)page2.Height) / ((double)page2.Width)) * 180.0 / 3.1415926535897931);
@@ -217,7 +217,7 @@ namespace PDFSMPro
                         foreach (PdfPage page2 in document.Pages)
                         {
                             XGraphics gfx = XGraphics.FromPdfPage(page2, XGraphicsPdfPageOptions.Append);
-                            XFont font = new XFont("Georgia", 25.0, XFontStyle.Bold);
+                            XFont font = new XFont("Georgia", 25.0, XFontStyleEx.Bold);
                             XSize size = gfx.MeasureString(str4, font);
                             gfx.TranslateTransform(((double)page2.Width) / 2.0, ((double)page2.Height) / 2.0);
                             gfx.RotateTransform(-Math.Atan(((double)page2.Height) / ((double)page2.Width)) * 180.0 / 3.1415926535897931);
@@ -331,7 +331,7 @@ namespace PDFSMPro
                         foreach (PdfPage page2 in document.Pages)
                         {
                             XGraphics gfx = XGraphics.FromPdfPage(page2, XGraphicsPdfPageOptions.Append);
-                            XFont font = new XFont("Georgia", 25.0, XFontStyle.Bold);
+                            XFont font = new XFont("Georgia", 25.0, XFontStyleEx.Bold);
                             XSize size = gfx.MeasureString(str2, font);
                             gfx.TranslateTransform(((double)page2.Width) / 2.0, ((double)page2.Height) / 2.0);
                             gfx.RotateTransform(-Math.Atan(((double)page2.Height) / ((double)page2.Width)) * 180.0 / 3.1415926535897931);
@@ -420,7 +420,7 @@ namespace PDFSMPro
                     foreach (PdfPage page2 in doc1.Pages)
                     {
                         XGraphics gfx = XGraphics.FromPdfPage(page2, XGraphicsPdfPageOptions.Append);
-                        XFont font = new XFont("Georgia", 25.0, XFontStyle.Bold);
+                        XFont font = new XFont("Georgia", 25.0, XFontStyleEx.Bold);
                         XSize size = gfx.MeasureString(str4, font);
                         gfx.TranslateTransform(((double)page2.Width) / 2.0, ((double)page2.Height) / 2.0);
                         gfx.RotateTransform(-Math.Atan(((double)page2.Height) / ((double)page2.Width)) * 180.0 / 3.1415926535897931);
@@ -532,7 +532,7 @@ namespace PDFSMPro
                     foreach (PdfPage page2 in doc1.Pages)
                     {
                         XGraphics gfx = XGraphics.FromPdfPage(page2, XGraphicsPdfPageOptions.Append);
-                        XFont font = new XFont("Georgia", 25.0, XFontStyle.Bold);
+                        XFont font = new XFont("Georgia", 25.0, XFontStyleEx.Bold);
                         XSize size = gfx.MeasureString(str4, font);
                         gfx.TranslateTransform(((double)page2.Width) / 2.0, ((double)page2.Height) / 2.0);
                         gfx.RotateTransform(-Math.Atan(((double)page2.Height) / ((double)page2.Width)) * 180.0 / 3.1415926535897931);

@@ -147,7 +147,7 @@ namespace PDFSMPro
 							// Pages[0] is the page added here only because the image is the first
 							// entry in prepend order.
 							XGraphics gfx = XGraphics.FromPdfPage(outputDocument.Pages[0]);
-							XImage img = XImage.FromFile(path);
+							XImage img = XImage.FromGdiPlusImage(System.Drawing.Image.FromFile(path));
 							
 							double width = 0;
 							double height = 0;
@@ -186,7 +186,7 @@ namespace PDFSMPro
 					{
 						XGraphics gfx = XGraphics.FromPdfPage(page, XGraphicsPdfPageOptions.Append);
 					
-						XFont font = new XFont("Georgia", 25, XFontStyle.Bold);
+						XFont font = new XFont("Georgia", 25, XFontStyleEx.Bold);
 						XSize size = gfx.MeasureString(watermarkText, font);
 
 						gfx.TranslateTransform(page.Width/2,page.Height/2);
@@ -335,7 +335,7 @@ namespace PDFSMPro
 						{
 							PdfPage page = outputDocument.AddPage();
 							XGraphics gfx = XGraphics.FromPdfPage(outputDocument.Pages[ctber]);
-							XImage img = XImage.FromFile(path);
+							XImage img = XImage.FromGdiPlusImage(System.Drawing.Image.FromFile(path));
 							
 							double width = 0;
 							double height = 0;
@@ -371,7 +371,7 @@ namespace PDFSMPro
 					{
 						XGraphics gfx = XGraphics.FromPdfPage(page, XGraphicsPdfPageOptions.Append);
 					
-						XFont font = new XFont("Georgia", 25, XFontStyle.Bold);
+						XFont font = new XFont("Georgia", 25, XFontStyleEx.Bold);
 						XSize size = gfx.MeasureString(watermarkText, font);
 
 						gfx.TranslateTransform(page.Width/2,page.Height/2);

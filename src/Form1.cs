@@ -589,7 +589,7 @@ namespace PDFSMPro
                         PdfPage Page = p.AddPage();
                         XGraphics gfx = XGraphics.FromPdfPage(p.Pages[DocputCount]);
 
-                        XImage xImg = XImage.FromFile(ext);
+                        XImage xImg = XImage.FromGdiPlusImage(System.Drawing.Image.FromFile(ext));
                         double px = 0;
                         double py = 0;
 
@@ -633,7 +633,7 @@ namespace PDFSMPro
                 XGraphics gfx1 = XGraphics.FromPdfPage(Page, XGraphicsPdfPageOptions.Prepend);
 
                 // Get a font that maps to a TrueType font in the underlying host
-                XFont font1 = new XFont("Georgia", 25, XFontStyle.Bold);
+                XFont font1 = new XFont("Georgia", 25, XFontStyleEx.Bold);
 
                 // Measure the size of the text
                 XSize size = gfx1.MeasureString(txt, font1);
@@ -783,7 +783,7 @@ namespace PDFSMPro
                             XGraphics gfx = XGraphics.FromPdfPage(p.Pages[DocputCount]);
 
 
-                            XImage xImg = XImage.FromFile(ext);
+                            XImage xImg = XImage.FromGdiPlusImage(System.Drawing.Image.FromFile(ext));
                             double px = 0;
                             double py = 0;
 
@@ -828,7 +828,7 @@ namespace PDFSMPro
                     XGraphics gfx1 = XGraphics.FromPdfPage(Page, XGraphicsPdfPageOptions.Prepend);
 
                     // Get a font that maps to a TrueType font in the underlying host
-                    XFont font1 = new XFont("Georgia", 25, XFontStyle.Bold);
+                    XFont font1 = new XFont("Georgia", 25, XFontStyleEx.Bold);
 
                     // Measure the size of the text
                     XSize size = gfx1.MeasureString(txt, font1);

@@ -70,7 +70,7 @@ namespace PDFSMPro
 							// Append draws on top of the existing page content, so the watermark
 							// covers it rather than sitting behind it.
 							XGraphics gfx = XGraphics.FromPdfPage(page, XGraphicsPdfPageOptions.Append);
-							XFont font = new XFont("Georgia", 25, XFontStyle.Bold);
+							XFont font = new XFont("Georgia", 25, XFontStyleEx.Bold);
 							XSize size = gfx.MeasureString(watermarkstring, font);
 							// Rotating about the page centre turns the text to lie along the
 							// diagonal from bottom-left to top-right. The angle is
@@ -162,7 +162,7 @@ namespace PDFSMPro
 						foreach (PdfPage page in outputDocument.Pages)
 						{
 							XGraphics gfx = XGraphics.FromPdfPage(page, XGraphicsPdfPageOptions.Append);
-							XFont font = new XFont("Georgia", 25, XFontStyle.Bold);
+							XFont font = new XFont("Georgia", 25, XFontStyleEx.Bold);
 							XSize size = gfx.MeasureString(watermarkstring, font);
 							gfx.TranslateTransform(page.Width/2, page.Height/2);
 							gfx.RotateTransform(-Math.Atan(page.Height/page.Width)*180/Math.PI);
@@ -232,7 +232,7 @@ namespace PDFSMPro
 						foreach (PdfPage page in outputDocument.Pages)
 						{
 							XGraphics gfx = XGraphics.FromPdfPage(page, XGraphicsPdfPageOptions.Append);
-							XFont font = new XFont("Georgia", 25, XFontStyle.Bold);
+							XFont font = new XFont("Georgia", 25, XFontStyleEx.Bold);
 							XSize size = gfx.MeasureString(watermarkstring, font);
 							gfx.TranslateTransform(page.Width/2, page.Height/2);
 							gfx.RotateTransform(-Math.Atan(page.Height/page.Width)*180/Math.PI);
@@ -309,7 +309,7 @@ namespace PDFSMPro
 						foreach (PdfPage page in outputDocument.Pages)
 						{
 							XGraphics gfx = XGraphics.FromPdfPage(page, XGraphicsPdfPageOptions.Append);
-							XFont font = new XFont("Georgia", 25, XFontStyle.Bold);
+							XFont font = new XFont("Georgia", 25, XFontStyleEx.Bold);
 							XSize size = gfx.MeasureString(watermarkstring, font);
 							gfx.TranslateTransform(page.Width/2, page.Height/2);
 							gfx.RotateTransform(-Math.Atan(page.Height/page.Width)*180/Math.PI);
@@ -436,7 +436,7 @@ namespace PDFSMPro
 						foreach (PdfPage page in outputDocument.Pages)
 						{
 							XGraphics gfx = XGraphics.FromPdfPage(page, XGraphicsPdfPageOptions.Append);
-							XFont font = new XFont("Georgia", 25, XFontStyle.Bold);
+							XFont font = new XFont("Georgia", 25, XFontStyleEx.Bold);
 							XSize size = gfx.MeasureString(watermarkstring, font);
 							gfx.TranslateTransform(page.Width/2, page.Height/2);
 							gfx.RotateTransform(-Math.Atan(page.Height/page.Width)*180/Math.PI);
@@ -512,7 +512,7 @@ namespace PDFSMPro
 						foreach (PdfPage page in outputDocument.Pages)
 						{
 							XGraphics gfx = XGraphics.FromPdfPage(page, XGraphicsPdfPageOptions.Append);
-							XFont font = new XFont("Georgia", 25, XFontStyle.Bold);
+							XFont font = new XFont("Georgia", 25, XFontStyleEx.Bold);
 							XSize size = gfx.MeasureString(watermarkstring, font);
 							gfx.TranslateTransform(page.Width/2, page.Height/2);
 							gfx.RotateTransform(-Math.Atan(page.Height/page.Width)*180/Math.PI);
@@ -584,7 +584,7 @@ namespace PDFSMPro
 						foreach (PdfPage page in outputDocument.Pages)
 						{
 							XGraphics gfx = XGraphics.FromPdfPage(page, XGraphicsPdfPageOptions.Append);
-							XFont font = new XFont("Georgia", 25, XFontStyle.Bold);
+							XFont font = new XFont("Georgia", 25, XFontStyleEx.Bold);
 							XSize size = gfx.MeasureString(watermarkstring, font);
 							gfx.TranslateTransform(page.Width/2, page.Height/2);
 							gfx.RotateTransform(-Math.Atan(page.Height/page.Width)*180/Math.PI);
