@@ -1,0 +1,116 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using PdfSharp.Drawing;
+using PdfSharp.Pdf;
+
+namespace PDFSMPro.Tests
+{
+	/// <summary>
+	/// Makes the inputs in a fresh folder (PDFs with "Page N" written on page N, pictures) and
+	/// reads the outputs back through pdftotext.
+	/// </summary>
+	sealed class Data : IDisposable
+	{
+		public readonly string Dir = Path.Combine(Path.GetTempPath(), "pdfsmpro-" + Guid.NewGuid().ToString("N"));
+		public readonly string Out;
+
+		public Data()
+		{
+			Directory.CreateDirectory(Dir);
+			Out = Directory.CreateDirectory(Path.Combine(Dir, "out")).FullName;
+		}
+
+		public string Pdf(string name, int pages, string password = null, string title = null)
+		{
+			PdfDocument document = new PdfDocument();
+			document.Info.Title = title ?? name;
+			document.Info.Author = name + " author";
+			XFont font = new XFont("Arial", 20);
+			for (int n = 1; n <= pages; n++)
+			{
+				using (XGraphics gfx = XGraphics.FromPdfPage(document.AddPage()))
+					gfx.DrawString("Page " + n + " of " + name + ".", font, XBrushes.Black, 40, 60);
+			}
+			if (password != null)
+				document.SecuritySettings.UserPassword = password;
+			string path = Path.Combine(Dir, name + ".pdf");
+			document.Save(path);
+			return path;
+		}
+
+		public string Picture(string name, ImageFormat format)
+		{
+			string path = Path.Combine(Dir, name);
+			Bitmap bitmap = new Bitmap(40, 30);
+			using (Graphics g = Graphics.FromImage(bitmap))
+				g.Clear(Color.Red);
+			bitmap.Save(path, format);
+			return path;
+		}
+
+		/// <summary>
+		/// A grey TIFF of 8x8 pixels with the given number of frames, written by hand: libgdiplus
+		/// cannot save more than one frame.
+		/// </summary>
+		public string Tiff(string name, int frames)
+		{
+			string path = Path.Combine(Dir, name);
+			using (BinaryWriter w = new BinaryWriter(File.Create(path)))
+			{
+				w.Write(new byte[] { (byte)'I', (byte)'I', 42, 0 });
+				w.Write(8);
+				for (int f = 0; f < frames; f++)
+				{
+					// 2 + 9 entries of 12 bytes + next offset, then 64 pixel bytes
+					int pixels = (int)w.BaseStream.Position + 2 + 9 * 12 + 4;
+					int next = f + 1 < frames ? pixels + 64 : 0;
+					w.Write((short)9);
+					ushort[,] tags = { { 256, 3, 8 }, { 257, 3, 8 }, { 258, 3, 8 }, { 259, 3, 1 }, { 262, 3, 1 }, { 273, 4, 0 }, { 277, 3, 1 }, { 278, 3, 8 }, { 279, 4, 64 } };
+					for (int t = 0; t < 9; t++)
+					{
+						w.Write(tags[t, 0]);
+						w.Write(tags[t, 1]);
+						w.Write(1);
+						w.Write(tags[t, 0] == 273 ? pixels : tags[t, 2]);
+					}
+					w.Write(next);
+					for (int p = 0; p < 64; p++)
+						w.Write((byte)(f * 100 + 50));
+				}
+			}
+			return path;
+		}
+
+		/// <summary>The text of each page of a PDF, by pdftotext.</summary>
+		public static string[] Texts(string path)
+		{
+			// -raw keeps the rotated watermark in drawing order; the whitespace it puts between
+			// its letters is dropped.
+			Process p = Process.Start(new ProcessStartInfo("pdftotext", "-q -raw \"" + path + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
+			string text = p.StandardOutput.ReadToEnd();
+			p.WaitForExit();
+			string[] pages = text.Split('\f');
+			return pages.Take(pages.Length - 1).Select(t => Regex.Replace(t, @"\s", "")).ToArray();
+		}
+
+		/// <summary>"name:N" for each page that says "Page N of name.", "-" for a page without.</summary>
+		public static string Pages(string path)
+		{
+			return string.Join(" ", Texts(path).Select(t =>
+			{
+				Match m = Regex.Match(t, @"Page(\d+)of(\w+)\.");
+				return m.Success ? m.Groups[2].Value + ":" + m.Groups[1].Value : "-";
+			}));
+		}
+
+		public void Dispose()
+		{
+			Directory.Delete(Dir, true);
+		}
+	}
+}
