@@ -22,9 +22,9 @@ namespace PDFSMPro
 				for (int i = 0; i < listView1.Items.Count; i++)
 				{
 					// SubItems[4] holds the source path and SubItems[5] the password passed to
-					// PdfReader. Modify mode is needed so the pages can be imported into a new
+					// PdfReader. Import mode is needed so the pages can be imported into a new
 					// document.
-					PdfSharp.Pdf.PdfDocument pdfDocument = PdfSharp.Pdf.IO.PdfReader.Open(listView1.Items[i].SubItems[4].Text, listView1.Items[i].SubItems[5].Text, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Modify);
+					PdfSharp.Pdf.PdfDocument pdfDocument = PdfSharp.Pdf.IO.PdfReader.Open(listView1.Items[i].SubItems[4].Text, listView1.Items[i].SubItems[5].Text, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import);
 					string fileNameWithoutExtension = System.IO.Path.GetFileNameWithoutExtension(listView1.Items[i].SubItems[4].Text);
 					// PDFsharp stores versions as integers, so 14 means 1.4. After this raise, the
 					// branch below always copies at least 1.4 into each output.
@@ -142,7 +142,7 @@ namespace PDFSMPro
 				progressBar1.Maximum = listView1.Items.Count;
 				for (int i = 0; i < listView1.Items.Count; i++)
 				{
-					PdfSharp.Pdf.PdfDocument pdfDocument = PdfSharp.Pdf.IO.PdfReader.Open(listView1.Items[i].SubItems[4].Text, listView1.Items[i].SubItems[5].Text, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Modify);
+					PdfSharp.Pdf.PdfDocument pdfDocument = PdfSharp.Pdf.IO.PdfReader.Open(listView1.Items[i].SubItems[4].Text, listView1.Items[i].SubItems[5].Text, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import);
 					string fileNameWithoutExtension = System.IO.Path.GetFileNameWithoutExtension(listView1.Items[i].SubItems[4].Text);
 					// Starting at index 1 and stepping by 2 selects pages 2, 4, 6 and so on. A
 					// one-page file produces no output.
@@ -229,7 +229,7 @@ namespace PDFSMPro
 				progressBar1.Maximum = listView1.Items.Count;
 				for (int i = 0; i < listView1.Items.Count; i++)
 				{
-					PdfSharp.Pdf.PdfDocument pdfDocument = PdfSharp.Pdf.IO.PdfReader.Open(listView1.Items[i].SubItems[4].Text, listView1.Items[i].SubItems[5].Text, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Modify);
+					PdfSharp.Pdf.PdfDocument pdfDocument = PdfSharp.Pdf.IO.PdfReader.Open(listView1.Items[i].SubItems[4].Text, listView1.Items[i].SubItems[5].Text, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import);
 					string fileNameWithoutExtension = System.IO.Path.GetFileNameWithoutExtension(listView1.Items[i].SubItems[4].Text);
 					for (int j = Convert.ToInt32(ER1.Value - 1); j < Convert.ToInt32(ER2.Value); j++)
 					{
@@ -343,7 +343,7 @@ namespace PDFSMPro
 							array = System.Convert.ToString("1-" + listView1.Items[num].SubItems[2].Text).Split(',');
 						}
 					}
-					PdfSharp.Pdf.PdfDocument pdfDocument = PdfSharp.Pdf.IO.PdfReader.Open(listView1.Items[i].SubItems[4].Text, listView1.Items[i].SubItems[5].Text, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Modify);
+					PdfSharp.Pdf.PdfDocument pdfDocument = PdfSharp.Pdf.IO.PdfReader.Open(listView1.Items[i].SubItems[4].Text, listView1.Items[i].SubItems[5].Text, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import);
 					string fileNameWithoutExtension = System.IO.Path.GetFileNameWithoutExtension(listView1.Items[i].SubItems[4].Text);
 					int pageCount = pdfDocument.PageCount;
 					// Tokens are not trimmed. A non-numeric part or an empty token makes Convert
@@ -520,7 +520,7 @@ namespace PDFSMPro
 					// Here pdfDocument is the output and pdfDocument2 is the source, the reverse
 					// of the Split methods. Version and Creator are not copied in this method.
 					PdfSharp.Pdf.PdfDocument pdfDocument = new PdfSharp.Pdf.PdfDocument();
-					PdfSharp.Pdf.PdfDocument pdfDocument2 = PdfSharp.Pdf.IO.PdfReader.Open(listView1.Items[i].SubItems[4].Text, listView1.Items[i].SubItems[5].Text, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Modify);
+					PdfSharp.Pdf.PdfDocument pdfDocument2 = PdfSharp.Pdf.IO.PdfReader.Open(listView1.Items[i].SubItems[4].Text, listView1.Items[i].SubItems[5].Text, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import);
 					string fileNameWithoutExtension = System.IO.Path.GetFileNameWithoutExtension(listView1.Items[i].SubItems[4].Text);
 					if (checkBoxMeta.Checked)
 					{

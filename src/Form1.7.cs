@@ -42,6 +42,9 @@ namespace PDFSMPro
 					filenamelist = textBoxImg.Text.Trim() + "," + listView1.Items[i].SubItems[4].Text;
 					filelist = filenamelist.Split(new char[]{','});
 					PdfDocument outputDocument = new PdfDocument();
+					// ctber counts the pages already added. It is the index of the first page an
+					// image entry adds, so the drawing lands on the new page after them.
+					int ctber = 0;
 					foreach(string path in filelist)
 					{
 						if(path.ToLower().EndsWith(".pdf"))
@@ -72,6 +75,7 @@ namespace PDFSMPro
 							{
 								PdfPage page = pdf.Pages[idx];
 								outputDocument.AddPage(page);
+								ctber++;
 							}
 						}
 						else if(path.ToLower().EndsWith("tiff") || path.ToLower().EndsWith("tif")) 
@@ -94,10 +98,9 @@ namespace PDFSMPro
 								result[count] = System.Drawing.Image.FromStream(ms);
 
 								PdfPage pg = outputDocument.AddPage();
-								// Pages[count] only matches the page added just above while the
-								// TIFF is the first entry. When a PDF comes earlier, the drawing
-								// lands on an earlier page and pg stays blank.
-								XGraphics gfx = XGraphics.FromPdfPage(outputDocument.Pages[count]);
+								// Pages[ctber + count] is the page added just above: ctber pages
+								// came before this TIFF.
+								XGraphics gfx = XGraphics.FromPdfPage(outputDocument.Pages[ctber + count]);
 								XImage img = XImage.FromGdiPlusImage(result[count]);
 							
 								double width = 0;
@@ -140,13 +143,12 @@ namespace PDFSMPro
 								// clicks while the batch is still running.
 								Application.DoEvents();
 							}  
+							ctber += total;
 						}
 						else
 						{
 							PdfPage page = outputDocument.AddPage();
-							// Pages[0] is the page added here only because the image is the first
-							// entry in prepend order.
-							XGraphics gfx = XGraphics.FromPdfPage(outputDocument.Pages[0]);
+							XGraphics gfx = XGraphics.FromPdfPage(outputDocument.Pages[ctber]);
 							XImage img = XImage.FromGdiPlusImage(System.Drawing.Image.FromFile(path));
 							
 							double width = 0;
@@ -176,6 +178,7 @@ namespace PDFSMPro
 								gfx.DrawImage(img, (page.Width-width)/2, (page.Height-height)/2);
 							}
 							gfx.Dispose();
+							ctber++;
 						}
 					}
 
@@ -245,9 +248,8 @@ namespace PDFSMPro
 					filenamelist = listView1.Items[i].SubItems[4].Text + "," + textBoxImg.Text.Trim();
 					filelist = filenamelist.Split(new char[]{','});
 					PdfDocument outputDocument = new PdfDocument();
-					// ctber counts the pages already copied from PDFs. It is the index of the
-					// first page an image entry adds, so the drawing lands on the new page after
-					// them.
+					// ctber counts the pages already added. It is the index of the first page an
+					// image entry adds, so the drawing lands on the new page after them.
 					int ctber = 0;
 					foreach(string path in filelist)
 					{
@@ -295,9 +297,8 @@ namespace PDFSMPro
 								result[count] = System.Drawing.Image.FromStream(ms);
 
 								PdfPage pg = outputDocument.AddPage();
-								// ctber + count reaches the page just added only while ctber is
-								// not advanced during the TIFF loop; after a TIFF, ctber still
-								// equals the PDF page count.
+								// ctber is not advanced during the TIFF loop, so ctber + count is
+								// the page just added.
 								XGraphics gfx = XGraphics.FromPdfPage(outputDocument.Pages[ctber + count]);
 								XImage img = XImage.FromGdiPlusImage(result[count]);
 							
@@ -330,6 +331,7 @@ namespace PDFSMPro
 								gfx.Dispose();
 								Application.DoEvents();
 							}  
+							ctber += total;
 						}
 						else
 						{
@@ -364,6 +366,7 @@ namespace PDFSMPro
 								gfx.DrawImage(img, (page.Width-width)/2, (page.Height-height)/2);
 							}
 							gfx.Dispose();
+							ctber++;
 						}
 					}
 					string watermarkText = "Purchase RalvoTec PDF Split & Merge Pro to remove watermark"; 

@@ -7,6 +7,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
+using PdfSharp.Pdf.IO;
 
 namespace PDFSMPro.Tests
 {
@@ -98,14 +99,27 @@ namespace PDFSMPro.Tests
 			return pages.Take(pages.Length - 1).Select(t => Regex.Replace(t, @"\s", "")).ToArray();
 		}
 
-		/// <summary>"name:N" for each page that says "Page N of name.", "-" for a page without.</summary>
+		/// <summary>
+		/// "name:N" for each page that says "Page N of name.", else "img" for a page that draws a
+		/// picture, else "-".
+		/// </summary>
 		public static string Pages(string path)
 		{
-			return string.Join(" ", Texts(path).Select(t =>
+			PdfDocument document = PdfReader.Open(path, PdfDocumentOpenMode.Import);
+			return string.Join(" ", Texts(path).Select((t, i) =>
 			{
 				Match m = Regex.Match(t, @"Page(\d+)of(\w+)\.");
-				return m.Success ? m.Groups[2].Value + ":" + m.Groups[1].Value : "-";
+				PdfDictionary images = document.Pages[i].Resources.Elements.GetDictionary("/XObject");
+				return m.Success ? m.Groups[2].Value + ":" + m.Groups[1].Value : images != null && images.Elements.Count > 0 ? "img" : "-";
 			}));
+		}
+
+		/// <summary>Every PDF under Out, by its path below Out, with its pages.</summary>
+		public string Outputs()
+		{
+			return string.Join("; ", Directory.GetFiles(Out, "*", SearchOption.AllDirectories)
+				.Select(f => f.Substring(Out.Length + 1).Replace('\\', '/') + "=" + Pages(f))
+				.OrderBy(f => f, StringComparer.Ordinal));
 		}
 
 		public void Dispose()
