@@ -6,18 +6,50 @@ namespace PDFSMPro.Tests
 {
 	public class AppendTests
 	{
-		[Fact]
-		public void PrependImageWithAPdfCoverDrawsThePictureOnItsOwnPage()
+		[Theory]
+		[InlineData("radioPrefix", "a_prefix.pdf=f:1 f:2 a:1 a:2")]
+		[InlineData("radioPostfix", "a_postfix.pdf=a:1 a:2 f:1 f:2")]
+		public void AppendPdfOpensAProtectedFixedPdfWithItsPassword(string side, string outputs)
 		{
 			using (Data d = new Data())
 			using (Wizard w = new Wizard())
 			{
-				w.Get<TextBox>("textBoxImg").Text = d.Pdf("cover", 2);
+				w.Get<TextBox>("textBoxFix").Text = d.Pdf("f", 2, "pw");
+				w.Get<TextBox>("textBoxAppendPass").Text = "pw";
+				w.Choose("radioAppend", side);
+				w.AddFiles(d.Pdf("a", 2));
+				Assert.Equal(new[] { "Message" }, w.Start(d.Out));
+				Assert.Equal(outputs, d.Outputs());
+			}
+		}
+
+		[Fact]
+		public void AppendImageAfterAPdfOrAPictureAddsEachTiffFrameAsItsOwnPage()
+		{
+			using (Data d = new Data())
+			using (Wizard w = new Wizard())
+			{
+				w.Get<TextBox>("textBoxImg").Text = d.Tiff("t.tif", 2);
+				w.Choose("radioAppendImage", "radioAppendImg");
+				w.Set("checkBoxIncludeImg");
+				w.AddFiles(d.Pdf("a", 2), d.Picture("p.png", ImageFormat.Png));
+				Assert.Equal(new[] { "Message" }, w.Start(d.Out));
+				Assert.Equal("a_postfix.pdf=a:1 a:2 img img; p_postfix.pdf=img img img", d.Outputs());
+			}
+		}
+
+		[Fact]
+		public void PrependImageAfterAPdfCoverAndATiffDrawsThePictureOnItsOwnPage()
+		{
+			using (Data d = new Data())
+			using (Wizard w = new Wizard())
+			{
+				w.Get<TextBox>("textBoxImg").Text = d.Pdf("cover", 2) + "," + d.Tiff("t.tif", 2);
 				w.Choose("radioAppendImage", "radioPrependImg");
 				w.Get<CheckBox>("checkBoxIncludeImg").Checked = true;
 				w.AddFiles(d.Picture("p.png", ImageFormat.Png));
 				Assert.Equal(new[] { "Message" }, w.Start(d.Out));
-				Assert.Equal("p_prefix.pdf=cover:1 cover:2 img", d.Outputs());
+				Assert.Equal("p_prefix.pdf=cover:1 cover:2 img img img", d.Outputs());
 			}
 		}
 	}

@@ -99,9 +99,11 @@ namespace PDFSMPro.Tests
 			return pages.Take(pages.Length - 1).Select(t => Regex.Replace(t, @"\s", "")).ToArray();
 		}
 
+		public const string Watermark = "PurchaseRalvoTecPDFSplit&MergeProtoremovewatermark";
+
 		/// <summary>
 		/// "name:N" for each page that says "Page N of name.", else "img" for a page that draws a
-		/// picture, else "-".
+		/// picture, else "-"; with "?" after it where the page lacks the watermark.
 		/// </summary>
 		public static string Pages(string path)
 		{
@@ -110,7 +112,8 @@ namespace PDFSMPro.Tests
 			{
 				Match m = Regex.Match(t, @"Page(\d+)of(\w+)\.");
 				PdfDictionary images = document.Pages[i].Resources.Elements.GetDictionary("/XObject");
-				return m.Success ? m.Groups[2].Value + ":" + m.Groups[1].Value : images != null && images.Elements.Count > 0 ? "img" : "-";
+				return (m.Success ? m.Groups[2].Value + ":" + m.Groups[1].Value : images != null && images.Elements.Count > 0 ? "img" : "-")
+					+ (t.Contains(Watermark) ? "" : "?");
 			}));
 		}
 

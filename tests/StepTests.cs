@@ -55,6 +55,58 @@ namespace PDFSMPro.Tests
 		}
 
 		[Fact]
+		public void EachChoiceEnablesItsOwnBoxesAndTheBoxesKeepTheirOrder()
+		{
+			using (Data d = new Data())
+			using (Wizard w = new Wizard())
+			{
+				w.Set("radioSplit");
+				w.Choose("radioRemove");
+				w.AddFiles(d.Pdf("a", 1));
+				w.Click("buttonNext");
+				Assert.False(w.Get<RadioButton>("RBPall").Enabled);
+				Assert.True(w.Get<RadioButton>("RBPrange").Checked);
+				Assert.Equal("Remove by page range", w.Get<RadioButton>("RBPrange").Text);
+				Assert.False(w.Get<Panel>("panel3").Visible);
+				Assert.False(w.Get<CheckBox>("checkBox3").Enabled);
+				Assert.True(w.Get<Panel>("panel5").Enabled);
+
+				w.Set("RBodd");
+				Assert.False(w.Get<Panel>("panel5").Enabled);
+				Assert.True(w.Get<CheckBox>("checkBox1").Enabled);
+				Assert.False(w.Get<Panel>("panel1").Enabled);
+				w.Set("checkBox1");
+				Assert.True(w.Get<Panel>("panel1").Enabled);
+				w.Set("RBcustom");
+				Assert.False(w.Get<CheckBox>("checkBox1").Checked);
+				Assert.True(w.Get<TextBox>("textBoxCustom").Enabled);
+
+				w.Set("R2=4 R1=9");
+				Assert.Equal(3, w.Get<NumericUpDown>("R1").Value);
+				w.Set("R2=2");
+				Assert.Equal(4, w.Get<NumericUpDown>("R2").Value);
+				w.Set("PR=9");
+				Assert.Equal(2, w.Get<NumericUpDown>("PR").Value);
+				w.Set("OR1=5");
+				Assert.Equal(1, w.Get<NumericUpDown>("OR1").Value);
+				w.Set("OR2=1");
+				Assert.Equal(2, w.Get<NumericUpDown>("OR2").Value);
+				w.Set("ER1=2");
+				Assert.Equal(1, w.Get<NumericUpDown>("ER1").Value);
+
+				w.Click("buttonBack");
+				w.Click("buttonBack");
+				w.Choose("radioSplit");
+				w.Click("buttonNext");
+				Assert.True(w.Get<Panel>("panel3").Visible);
+				Assert.True(w.Get<Panel>("panel4").Visible);
+				Assert.True(w.Get<CheckBox>("checkBox3").Checked);
+				Assert.True(w.Get<RadioButton>("RBPall").Checked);
+				Assert.Equal("Split by page range", w.Get<RadioButton>("RBPrange").Text);
+			}
+		}
+
+		[Fact]
 		public void ARowWithItsOwnPagesSwitchesToCustomPages()
 		{
 			using (Data d = new Data())

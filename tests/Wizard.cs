@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -32,6 +33,12 @@ namespace PDFSMPro.Tests
 		public T Get<T>(string name) where T : Control
 		{
 			return (T)Form.Controls.Find(name, true).Single();
+		}
+
+		/// <summary>A dialog of the form, which is no control and so not found by name.</summary>
+		T Component<T>(string name)
+		{
+			return (T)typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
 		}
 
 		public void Click(string name)
@@ -67,12 +74,43 @@ namespace PDFSMPro.Tests
 		/// <summary>Add Files, with the names typed into the real file dialog.</summary>
 		public void AddFiles(params string[] paths)
 		{
+			// Else Mono's dialog opens in the folder it last used, which an earlier test removed.
+			Component<OpenFileDialog>("openFileDialog1").InitialDirectory = System.IO.Path.GetDirectoryName(paths[0]);
 			OnDialog = dialog =>
 			{
 				dialog.Controls.OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = string.Join(" ", paths.Select(p => "\"" + p + "\""));
 				dialog.Controls.OfType<Button>().Single(b => b.Text == "Open").PerformClick();
 			};
 			Click("buttonAddFiles");
+		}
+
+		/// <summary>Add Folder, with the folder chosen in the real folder dialog.</summary>
+		public void AddFolder(string folder)
+		{
+			Component<FolderBrowserDialog>("folderBrowserDialog1").SelectedPath = folder;
+			OnDialog = dialog => dialog.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+			Click("buttonAddFolder");
+		}
+
+		/// <summary>
+		/// Sets controls by name: "RBodd" checks it, "!checkBox3" unchecks it, "OR2=5" sets a
+		/// number box, "textBoxCustom=1-3" a text box.
+		/// </summary>
+		public void Set(string settings)
+		{
+			foreach (string token in settings.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+			{
+				string[] pair = token.TrimStart('!').Split('=');
+				Control control = Form.Controls.Find(pair[0], true).Single();
+				if (pair.Length == 2 && control is NumericUpDown)
+					((NumericUpDown)control).Value = decimal.Parse(pair[1]);
+				else if (pair.Length == 2)
+					control.Text = pair[1];
+				else if (control is RadioButton)
+					((RadioButton)control).Checked = true;
+				else
+					((CheckBox)control).Checked = !token.StartsWith("!");
+			}
 		}
 
 		/// <summary>Step 1: the operation (and its before/after choice), then Next.</summary>
