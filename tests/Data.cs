@@ -20,6 +20,12 @@ namespace PDFSMPro.Tests
 		public readonly string Dir = Path.Combine(Path.GetTempPath(), "pdfsmpro-" + Guid.NewGuid().ToString("N"));
 		public readonly string Out;
 
+		static Data()
+		{
+			// The inputs are drawn with the font fallback that Wizard sets as Program does.
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Wizard).TypeHandle);
+		}
+
 		public Data()
 		{
 			Directory.CreateDirectory(Dir);
