@@ -46,7 +46,7 @@ namespace PDFSMPro.Tests
 			{
 				w.Get<TextBox>("textBoxImg").Text = d.Pdf("cover", 2) + "," + d.Tiff("t.tif", 2);
 				w.Choose("radioAppendImage", "radioPrependImg");
-				w.Get<CheckBox>("checkBoxIncludeImg").Checked = true;
+				w.Set("checkBoxIncludeImg");
 				w.AddFiles(d.Picture("p.png", ImageFormat.Png));
 				Assert.Equal(new[] { "Message" }, w.Start(d.Out));
 				Assert.Equal("p_prefix.pdf=cover:1 cover:2 img img img", d.Outputs());

@@ -116,8 +116,7 @@ namespace PDFSMPro.Tests
 		/// <summary>Step 1: the operation (and its before/after choice), then Next.</summary>
 		public void Choose(params string[] radios)
 		{
-			foreach (string radio in radios)
-				Get<RadioButton>(radio).Checked = true;
+			Set(string.Join(" ", radios));
 			Click("buttonNext");
 		}
 
