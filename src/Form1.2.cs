@@ -108,7 +108,7 @@ namespace PDFSMPro
                             // a fresh stream gives each frame a standalone image that keeps its
                             // content after the next frame is selected.
                             origImage.SelectActiveFrame(dimension, p);
-                            origImage.Save(ms, ImageFormat.Tiff);
+                            origImage.Save(ms, ImageFormat.Png);
                             pages[p] = System.Drawing.Image.FromStream(ms);
 
                             //Create page fit into image dimensions
@@ -321,7 +321,7 @@ namespace PDFSMPro
                         {
                             ms = new MemoryStream();
                             origImage.SelectActiveFrame(dimension, p);
-                            origImage.Save(ms, ImageFormat.Tiff);
+                            origImage.Save(ms, ImageFormat.Png);
                             pages[p] = System.Drawing.Image.FromStream(ms);
 
                             //Create page fit into image dimensions
@@ -566,7 +566,7 @@ namespace PDFSMPro
                         {
                             ms = new MemoryStream();
                             origImage.SelectActiveFrame(dimension, p);
-                            origImage.Save(ms, ImageFormat.Tiff);
+                            origImage.Save(ms, ImageFormat.Png);
                             pages[p] = System.Drawing.Image.FromStream(ms);
 
                             //Create page fit into image dimensions

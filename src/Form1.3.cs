@@ -110,7 +110,7 @@ namespace PDFSMPro
                                 // disposed here.
                                 ms = new MemoryStream();
                                 imagenTIF.SelectActiveFrame(fd, i);
-                                imagenTIF.Save(ms, ImageFormat.Tiff);
+                                imagenTIF.Save(ms, ImageFormat.Png);
                                 paginasTif[i] = Image.FromStream(ms);
 
 
@@ -346,7 +346,7 @@ namespace PDFSMPro
                             {
                                 ms = new MemoryStream();
                                 imagenTIF.SelectActiveFrame(fd, i);
-                                imagenTIF.Save(ms, ImageFormat.Tiff);
+                                imagenTIF.Save(ms, ImageFormat.Png);
                                 paginasTif[i] = Image.FromStream(ms);
 
 

@@ -94,7 +94,7 @@ namespace PDFSMPro
 							{
 								ms = new MemoryStream();
 								bmpImage.SelectActiveFrame(objDimension, count);
-								bmpImage.Save(ms, ImageFormat.Tiff);
+								bmpImage.Save(ms, ImageFormat.Png);
 								result[count] = System.Drawing.Image.FromStream(ms);
 
 								PdfPage pg = outputDocument.AddPage();
@@ -293,7 +293,7 @@ namespace PDFSMPro
 							{
 								ms = new MemoryStream();
 								bmpImage.SelectActiveFrame(objDimension, count);
-								bmpImage.Save(ms, ImageFormat.Tiff);
+								bmpImage.Save(ms, ImageFormat.Png);
 								result[count] = System.Drawing.Image.FromStream(ms);
 
 								PdfPage pg = outputDocument.AddPage();

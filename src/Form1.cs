@@ -541,7 +541,7 @@ namespace PDFSMPro
                         {
                             ms = new MemoryStream();
                             newImage.SelectActiveFrame(objDimension, i);
-                            newImage.Save(ms, ImageFormat.Tiff);
+                            newImage.Save(ms, ImageFormat.Png);
                             imgs[i] = System.Drawing.Image.FromStream(ms);
 
                             PdfPage Page = p.AddPage();
@@ -733,7 +733,7 @@ namespace PDFSMPro
                             {
                                 ms = new MemoryStream();
                                 newImage.SelectActiveFrame(objDimension, i);
-                                newImage.Save(ms, ImageFormat.Tiff);
+                                newImage.Save(ms, ImageFormat.Png);
                                 imgs[i] = System.Drawing.Image.FromStream(ms);
 
                                 PdfPage Page = p.AddPage();

@@ -52,5 +52,23 @@ namespace PDFSMPro.Tests
 				Assert.Equal("p_prefix.pdf=cover:1 cover:2 img img img", d.Outputs());
 			}
 		}
+
+		[Theory]
+		[InlineData("radioMerge", "m.pdf", "m.pdf")]
+		[InlineData("radioAppendImage radioAppendImg", "", "a_postfix.pdf")]
+		public void MergeAndAppendImageDrawEachFrameOfAnRgbTiffOnItsOwnPage(string choice, string savePath, string output)
+		{
+			using (Data d = new Data())
+			using (Wizard w = new Wizard())
+			{
+				string tif = d.Tiff("t.tif", 2);
+				w.Get<TextBox>("textBoxImg").Text = tif;
+				w.Choose(choice.Split(' '));
+				w.Set("checkBoxIncludeImg");
+				w.AddFiles(d.Pdf("a", 1), tif);
+				Assert.Equal(new[] { "Message" }, w.Start(System.IO.Path.Combine(d.Out, savePath)));
+				Assert.Equal("2:3264c8 3:96642c", d.Pictures(System.IO.Path.Combine(d.Out, output)));
+			}
+		}
 	}
 }

@@ -61,8 +61,9 @@ namespace PDFSMPro.Tests
 		}
 
 		/// <summary>
-		/// A grey TIFF of 8x8 pixels with the given number of frames, written by hand: libgdiplus
-		/// cannot save more than one frame.
+		/// An RGB TIFF of 8x8 pixels with the given number of frames, each of its own colour
+		/// (32 64 c8, then 96 64 2c), written by hand: libgdiplus cannot save
+		/// more than one frame.
 		/// </summary>
 		public string Tiff(string name, int frames)
 		{
@@ -73,21 +74,22 @@ namespace PDFSMPro.Tests
 				w.Write(8);
 				for (int f = 0; f < frames; f++)
 				{
-					// 2 + 9 entries of 12 bytes + next offset, then 64 pixel bytes
-					int pixels = (int)w.BaseStream.Position + 2 + 9 * 12 + 4;
-					int next = f + 1 < frames ? pixels + 64 : 0;
+					// 2 + 9 entries of 12 bytes + next offset, then 3 bits per sample and 192 pixel bytes
+					int bits = (int)w.BaseStream.Position + 2 + 9 * 12 + 4, pixels = bits + 6;
+					int next = f + 1 < frames ? pixels + 192 : 0;
 					w.Write((short)9);
-					ushort[,] tags = { { 256, 3, 8 }, { 257, 3, 8 }, { 258, 3, 8 }, { 259, 3, 1 }, { 262, 3, 1 }, { 273, 4, 0 }, { 277, 3, 1 }, { 278, 3, 8 }, { 279, 4, 64 } };
+					int[,] tags = { { 256, 3, 1, 8 }, { 257, 3, 1, 8 }, { 258, 3, 3, bits }, { 259, 3, 1, 1 }, { 262, 3, 1, 2 }, { 273, 4, 1, pixels }, { 277, 3, 1, 3 }, { 278, 3, 1, 8 }, { 279, 4, 1, 192 } };
 					for (int t = 0; t < 9; t++)
 					{
-						w.Write(tags[t, 0]);
-						w.Write(tags[t, 1]);
-						w.Write(1);
-						w.Write(tags[t, 0] == 273 ? pixels : tags[t, 2]);
+						w.Write((short)tags[t, 0]);
+						w.Write((short)tags[t, 1]);
+						w.Write(tags[t, 2]);
+						w.Write(tags[t, 3]);
 					}
 					w.Write(next);
+					w.Write(new short[] { 8, 8, 8 }.SelectMany(BitConverter.GetBytes).ToArray());
 					for (int p = 0; p < 64; p++)
-						w.Write((byte)(f * 100 + 50));
+						w.Write(new[] { (byte)(0x32 + 0x64 * f), (byte)0x64, (byte)(0xc8 - 0x9c * f) });
 				}
 			}
 			return path;
@@ -120,6 +122,17 @@ namespace PDFSMPro.Tests
 				PdfDictionary images = document.Pages[i].Resources.Elements.GetDictionary("/XObject");
 				return (m.Success ? m.Groups[2].Value + ":" + m.Groups[1].Value : images != null && images.Elements.Count > 0 ? "img" : "-")
 					+ (t.Contains(Watermark) ? "" : "?");
+			}));
+		}
+
+		/// <summary>"page:rrggbb" for each picture in a PDF, its colour read back by pdfimages.</summary>
+		public string Pictures(string path)
+		{
+			Process.Start(new ProcessStartInfo("pdfimages", "-png -p \"" + path + "\" \"" + Path.Combine(Dir, "picture") + "\"") { UseShellExecute = false }).WaitForExit();
+			return string.Join(" ", Directory.GetFiles(Dir, "picture-*.png").OrderBy(f => f, StringComparer.Ordinal).Select(f =>
+			{
+				using (Bitmap picture = new Bitmap(f))
+					return int.Parse(f.Split('-')[f.Split('-').Length - 2]) + ":" + (picture.GetPixel(4, 4).ToArgb() & 0xffffff).ToString("x6");
 			}));
 		}
 
