@@ -1,4 +1,5 @@
 using System.Drawing.Imaging;
+using System.IO;
 using System.Windows.Forms;
 using Xunit;
 
@@ -66,8 +67,8 @@ namespace PDFSMPro.Tests
 				w.Choose(choice.Split(' '));
 				w.Set("checkBoxIncludeImg");
 				w.AddFiles(d.Pdf("a", 1), tif);
-				Assert.Equal(new[] { "Message" }, w.Start(System.IO.Path.Combine(d.Out, savePath)));
-				Assert.Equal("2:3264c8 3:96642c", d.Pictures(System.IO.Path.Combine(d.Out, output)));
+				Assert.Equal(new[] { "Message" }, w.Start(Path.Combine(d.Out, savePath)));
+				Assert.Equal("2:3264c8 3:96642c", d.Pictures(Path.Combine(d.Out, output)));
 			}
 		}
 	}

@@ -132,7 +132,7 @@ namespace PDFSMPro.Tests
 			return string.Join(" ", Directory.GetFiles(Dir, "picture-*.png").OrderBy(f => f, StringComparer.Ordinal).Select(f =>
 			{
 				using (Bitmap picture = new Bitmap(f))
-					return int.Parse(f.Split('-')[f.Split('-').Length - 2]) + ":" + (picture.GetPixel(4, 4).ToArgb() & 0xffffff).ToString("x6");
+					return int.Parse(Path.GetFileName(f).Split('-')[1]) + ":" + (picture.GetPixel(4, 4).ToArgb() & 0xffffff).ToString("x6");
 			}));
 		}
 
