@@ -50,12 +50,16 @@ namespace PDFSMPro.Tests
 			return path;
 		}
 
-		public string Picture(string name, ImageFormat format)
+		/// <summary>A red picture 40 pixels wide whose bottom quarter is green.</summary>
+		public string Picture(string name, ImageFormat format, int height = 30)
 		{
 			string path = Path.Combine(Dir, name);
-			Bitmap bitmap = new Bitmap(40, 30);
+			Bitmap bitmap = new Bitmap(40, height);
 			using (Graphics g = Graphics.FromImage(bitmap))
+			{
 				g.Clear(Color.Red);
+				g.FillRectangle(Brushes.Lime, 0, height * 3 / 4, 40, height);
+			}
 			bitmap.Save(path, format);
 			return path;
 		}
@@ -134,6 +138,14 @@ namespace PDFSMPro.Tests
 				using (Bitmap picture = new Bitmap(f))
 					return int.Parse(Path.GetFileName(f).Split('-')[1]) + ":" + (picture.GetPixel(4, 4).ToArgb() & 0xffffff).ToString("x6");
 			}));
+		}
+
+		/// <summary>The hue at the middle of the first page's bottom edge, rendered by pdftoppm.</summary>
+		public float BottomHue(string path)
+		{
+			Process.Start(new ProcessStartInfo("pdftoppm", "-r 18 -png -singlefile \"" + path + "\" \"" + Path.Combine(Dir, "page") + "\"") { UseShellExecute = false }).WaitForExit();
+			using (Bitmap page = new Bitmap(Path.Combine(Dir, "page.png")))
+				return page.GetPixel(page.Width / 2, page.Height - 1).GetHue();
 		}
 
 		/// <summary>Every PDF under Out, by its path below Out, with its pages.</summary>

@@ -43,6 +43,23 @@ namespace PDFSMPro.Tests
 			}
 		}
 
+		[Fact]
+		public void MergeFitsThePageToAPictureTallerThanIt()
+		{
+			using (Data d = new Data())
+			using (Wizard w = new Wizard())
+			{
+				w.Choose("radioMerge");
+				w.Set("checkBoxIncludeImg");
+				w.AddFiles(d.Picture("tall.png", ImageFormat.Png, 2000));
+				w.Click("buttonNext");
+				w.Set("RBodd");
+				Assert.Equal(new[] { "Message" }, w.Start(Path.Combine(d.Out, "m.pdf")));
+				// Green, the picture's bottom quarter, and not red: the page is as tall as the picture.
+				Assert.Equal(120, d.BottomHue(Path.Combine(d.Out, "m.pdf")));
+			}
+		}
+
 		[Theory]
 		[InlineData("radioSplit", "AR=2", "a/a_1.pdf=a:1 a:2; a/a_3.pdf=a:3 a:4; a/a_5.pdf=a:5")]
 		[InlineData("radioSplit", "!checkBox3 AR=2", "a_1.pdf=a:1 a:2; a_3.pdf=a:3 a:4; a_5.pdf=a:5")]
