@@ -122,10 +122,10 @@ namespace PDFSMPro
                             double h = 0;
                             double v = 0;
                             // Pixels are converted to PDF points at 72 per inch. For example, 1700
-                            // px at 200 dpi is 1700*72/200 = 612 pt. The height uses the same
-                            // horizontal resolution.
+                            // px at 200 dpi is 1700*72/200 = 612 pt. The height uses the vertical
+                            // resolution.
                             h = (img.PixelWidth * 72 / img.HorizontalResolution);
-                            v = (img.PixelHeight * 72 / img.HorizontalResolution);
+                            v = (img.PixelHeight * 72 / img.VerticalResolution);
 
                             // The page only ever grows to fit the picture and never shrinks. A
                             // side that is larger than the default page makes that side equal to
@@ -174,7 +174,7 @@ namespace PDFSMPro
                         double h = 0;
                         double v = 0;
                         h = (img.PixelWidth * 72 / img.HorizontalResolution);
-                        v = (img.PixelHeight * 72 / img.HorizontalResolution);
+                        v = (img.PixelHeight * 72 / img.VerticalResolution);
 
                         if (h > page.Width && v < page.Height)
                         {
@@ -335,7 +335,7 @@ namespace PDFSMPro
                             // Points = pixels * 72 / dpi. For example, 2480 px at 300 dpi is about
                             // 595 pt.
                             h = (img.PixelWidth * 72 / img.HorizontalResolution);
-                            v = (img.PixelHeight * 72 / img.HorizontalResolution);
+                            v = (img.PixelHeight * 72 / img.VerticalResolution);
 
                             // Sides larger than the default page stretch it. Smaller sides are
                             // centred.
@@ -376,7 +376,7 @@ namespace PDFSMPro
                         double h = 0;
                         double v = 0;
                         h = (img.PixelWidth * 72 / img.HorizontalResolution);
-                        v = (img.PixelHeight * 72 / img.HorizontalResolution);
+                        v = (img.PixelHeight * 72 / img.VerticalResolution);
 
                         if (h > page.Width && v < page.Height)
                         {
@@ -582,7 +582,7 @@ namespace PDFSMPro
                             // Points = pixels * 72 / dpi. For example, 1700 px at 200 dpi is 612
                             // pt.
                             h = (img.PixelWidth * 72 / img.HorizontalResolution);
-                            v = (img.PixelHeight * 72 / img.HorizontalResolution);
+                            v = (img.PixelHeight * 72 / img.VerticalResolution);
 
                             if (h > page.Width && v < page.Height)
                             {
@@ -621,7 +621,7 @@ namespace PDFSMPro
                         double h = 0;
                         double v = 0;
                         h = (img.PixelWidth * 72 / img.HorizontalResolution);
-                        v = (img.PixelHeight * 72 / img.HorizontalResolution);
+                        v = (img.PixelHeight * 72 / img.VerticalResolution);
 
                         if (h > page.Width && v < page.Height)
                         {

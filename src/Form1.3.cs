@@ -123,17 +123,16 @@ namespace PDFSMPro
                                 // Store maximum values of width and height in variables
                                 // PixelWidth and PixelHeight properties returns pixels but
                                 // we want to store sizes in units, hence we convert it by multiplying with 72
-                                // and then by dividing it with XImage.HorizontalResolution
+                                // and then by dividing it with XImage.HorizontalResolution (VerticalResolution for the height)
                                 XImage img = XImage.FromGdiPlusImage(paginasTif[i]);
                                 Double pgW = 0.0;
                                 Double pgH = 0.0;
 
-                                // Both axes divide by HorizontalResolution, so an image with a
-                                // different vertical DPI keeps its pixel ratio but not its
-                                // physical height. Example: 1700 px wide at 200 DPI gives
-                                // 1700*72/200 = 612 points.
+                                // Each axis divides by its own resolution, so an image with a
+                                // different vertical DPI keeps its physical height. Example: 1700
+                                // px wide at 200 DPI gives 1700*72/200 = 612 points.
                                 pgW = (Double)((Double)(img.PixelWidth) * 72 / (Double)(img.HorizontalResolution));
-                                pgH = (Double)((Double)(img.PixelHeight) * 72 / (Double)(img.HorizontalResolution));
+                                pgH = (Double)((Double)(img.PixelHeight) * 72 / (Double)(img.VerticalResolution));
 
                                 // Check if the image fits landscape
                                 if (pgW > page.Width && pgH < page.Height)
@@ -191,13 +190,13 @@ namespace PDFSMPro
                             // Store maximum values of width and height in variables
                             // PixelWidth and PixelHeight properties returns pixels but
                             // we want to store sizes in units, hence we convert it by multiplying with 72
-                            // and then by dividing it with XImage.HorizontalResolution
+                            // and then by dividing it with XImage.HorizontalResolution (VerticalResolution for the height)
                             XImage img = XImage.FromGdiPlusImage(System.Drawing.Image.FromFile(filename));
                             Double pgW = 0.0;
                             Double pgH = 0.0;
 
                             pgW = (Double)((Double)(img.PixelWidth) * 72 / (Double)(img.HorizontalResolution));
-                            pgH = (Double)((Double)(img.PixelHeight) * 72 / (Double)(img.HorizontalResolution));
+                            pgH = (Double)((Double)(img.PixelHeight) * 72 / (Double)(img.VerticalResolution));
 
                             // Check if the image fits landscape
                             if (pgW > page.Width && pgH < page.Height)
@@ -357,13 +356,13 @@ namespace PDFSMPro
                                 // Store maximum values of width and height in variables
                                 // PixelWidth and PixelHeight properties returns pixels but
                                 // we want to store sizes in units, hence we convert it by multiplying with 72
-                                // and then by dividing it with XImage.HorizontalResolution
+                                // and then by dividing it with XImage.HorizontalResolution (VerticalResolution for the height)
                                 XImage img = XImage.FromGdiPlusImage(paginasTif[i]);
                                 Double pgW = 0.0;
                                 Double pgH = 0.0;
 
                                 pgW = (Double)((Double)(img.PixelWidth) * 72 / (Double)(img.HorizontalResolution));
-                                pgH = (Double)((Double)(img.PixelHeight) * 72 / (Double)(img.HorizontalResolution));
+                                pgH = (Double)((Double)(img.PixelHeight) * 72 / (Double)(img.VerticalResolution));
 
                                 // Check if the image fits landscape
                                 if (pgW > page.Width && pgH < page.Height)
@@ -404,13 +403,13 @@ namespace PDFSMPro
                             // Store maximum values of width and height in variables
                             // PixelWidth and PixelHeight properties returns pixels but
                             // we want to store sizes in units, hence we convert it by multiplying with 72
-                            // and then by dividing it with XImage.HorizontalResolution
+                            // and then by dividing it with XImage.HorizontalResolution (VerticalResolution for the height)
                             XImage img = XImage.FromGdiPlusImage(System.Drawing.Image.FromFile(filename));
                             Double pgW = 0.0;
                             Double pgH = 0.0;
 
                             pgW = (Double)((Double)(img.PixelWidth) * 72 / (Double)(img.HorizontalResolution));
-                            pgH = (Double)((Double)(img.PixelHeight) * 72 / (Double)(img.HorizontalResolution));
+                            pgH = (Double)((Double)(img.PixelHeight) * 72 / (Double)(img.VerticalResolution));
 
                             // Check if the image fits landscape
                             if (pgW > page.Width && pgH < page.Height)

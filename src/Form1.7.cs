@@ -107,10 +107,11 @@ namespace PDFSMPro
 								double height = 0;
 							
 								// Pixel size is converted to points at 72 per inch, using
-								// HorizontalResolution for both axes. For example, 1700 px wide at
+								// HorizontalResolution for the width and VerticalResolution for the
+								// height. For example, 1700 px wide at
 								// 200 dpi gives 1700*72/200 = 612 pt.
 								width	= ((img.PixelWidth*72)/img.HorizontalResolution);
-								height	= ((img.PixelHeight*72)/img.HorizontalResolution);
+								height	= ((img.PixelHeight*72)/img.VerticalResolution);
 							
 								// If the image is wider but shorter than the page, the page is
 								// widened to fit and the image is centred vertically. If it is
@@ -155,7 +156,7 @@ namespace PDFSMPro
 							double height = 0;
 							
 							width	= ((img.PixelWidth*72)/img.HorizontalResolution);
-							height	= ((img.PixelHeight*72)/img.HorizontalResolution);
+							height	= ((img.PixelHeight*72)/img.VerticalResolution);
 							
 							if (width>page.Width && height<page.Height)
 							{
@@ -306,7 +307,7 @@ namespace PDFSMPro
 								double height = 0;
 							
 								width	= ((img.PixelWidth*72)/img.HorizontalResolution);
-								height	= ((img.PixelHeight*72)/img.HorizontalResolution);
+								height	= ((img.PixelHeight*72)/img.VerticalResolution);
 							
 								if (width>pg.Width && height<pg.Height)
 								{
@@ -343,7 +344,7 @@ namespace PDFSMPro
 							double height = 0;
 							
 							width	= ((img.PixelWidth*72)/img.HorizontalResolution);
-							height	= ((img.PixelHeight*72)/img.HorizontalResolution);
+							height	= ((img.PixelHeight*72)/img.VerticalResolution);
 							
 							if (width>page.Width && height<page.Height)
 							{

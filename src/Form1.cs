@@ -553,7 +553,7 @@ namespace PDFSMPro
 
 
                             px = (xImg.PixelWidth * 72) / xImg.HorizontalResolution;
-                            py = (xImg.PixelHeight * 72) / xImg.HorizontalResolution;
+                            py = (xImg.PixelHeight * 72) / xImg.VerticalResolution;
 
 
                             if ((px > Page.Width) && (py < Page.Height))
@@ -596,7 +596,7 @@ namespace PDFSMPro
 
 
                         px = (xImg.PixelWidth * 72) / xImg.HorizontalResolution;
-                        py = (xImg.PixelHeight * 72) / xImg.HorizontalResolution;
+                        py = (xImg.PixelHeight * 72) / xImg.VerticalResolution;
 
                         if ((px > Page.Width) && (py < Page.Height))
                         {
@@ -745,7 +745,7 @@ namespace PDFSMPro
 
 
                                 px = (xImg.PixelWidth * 72) / xImg.HorizontalResolution;
-                                py = (xImg.PixelHeight * 72) / xImg.HorizontalResolution;
+                                py = (xImg.PixelHeight * 72) / xImg.VerticalResolution;
 
 
                                 if ((px > Page.Width) && (py < Page.Height))
@@ -790,7 +790,7 @@ namespace PDFSMPro
 
 
                             px = (xImg.PixelWidth * 72) / xImg.HorizontalResolution;
-                            py = (xImg.PixelHeight * 72) / xImg.HorizontalResolution;
+                            py = (xImg.PixelHeight * 72) / xImg.VerticalResolution;
 
 
                             if ((px > Page.Width) && (py < Page.Height))
