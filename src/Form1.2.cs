@@ -159,6 +159,7 @@ namespace PDFSMPro
                             // does not freeze the form.
                             Application.DoEvents();
                         }
+                        origImage.Dispose();
                         progressBar1.Value = progressBar1.Value + 1;
                     }
                     else
@@ -363,6 +364,7 @@ namespace PDFSMPro
                             i++;
                             Application.DoEvents();
                         }
+                        origImage.Dispose();
                         progressBar1.Value = progressBar1.Value + 1;
                     }
                     else
@@ -608,6 +610,7 @@ namespace PDFSMPro
                             i++;
                             Application.DoEvents();
                         }
+                        origImage.Dispose();
                         progressBar1.Value = progressBar1.Value + 1;
                     }
                     else

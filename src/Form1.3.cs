@@ -173,6 +173,7 @@ namespace PDFSMPro
                                 // repaint and the progress bar redraw between pages.
                                 Application.DoEvents();
                             }
+                            imagenTIF.Dispose();
 
 
 
@@ -390,6 +391,7 @@ namespace PDFSMPro
                                 ctrg = ctrg + 1;
                                 Application.DoEvents();
                             }
+                            imagenTIF.Dispose();
 
 
 

@@ -583,6 +583,7 @@ namespace PDFSMPro
                             Application.DoEvents();
 
                         }
+                        newImage.Dispose();
                     }
                     else
                     {
@@ -775,6 +776,7 @@ namespace PDFSMPro
                                 Application.DoEvents();
 
                             }
+                            newImage.Dispose();
                             this.progressBar1.Value = this.progressBar1.Value + 1;
                         }
                         else
