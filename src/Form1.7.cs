@@ -144,6 +144,7 @@ namespace PDFSMPro
 								// clicks while the batch is still running.
 								Application.DoEvents();
 							}  
+							bmpImage.Dispose();
 							ctber += total;
 						}
 						else
@@ -332,6 +333,7 @@ namespace PDFSMPro
 								gfx.Dispose();
 								Application.DoEvents();
 							}  
+							bmpImage.Dispose();
 							ctber += total;
 						}
 						else
@@ -408,8 +410,7 @@ namespace PDFSMPro
 
 		/// <summary>
 		/// Counts pages by matching "/Type /Page" followed by any character other than "s". This
-		/// excludes "/Type /Pages" tree nodes. Objects inside compressed streams are not seen, and
-		/// the file stream is never closed.
+		/// excludes "/Type /Pages" tree nodes. Objects inside compressed streams are not seen.
 		/// </summary>
 		public static int GetNoOfPagesPDF(string FileName)
 		{
@@ -418,6 +419,7 @@ namespace PDFSMPro
 			FileStream oFileStream = new FileStream(FileName, FileMode.Open, FileAccess.Read);
 			StreamReader oStreamReader = new StreamReader(oFileStream);
 			string Line = oStreamReader.ReadToEnd();
+			oStreamReader.Close();
 			// [^s] needs one more character, so a "/Type /Page" at the very end of the file is not
 			// counted.
 			Regex RegExpr = new Regex(@"/Type\s*/Page[^s]");
@@ -452,13 +454,12 @@ namespace PDFSMPro
 						{
 							try
 							{
-								// The open serves only as a check; the count shown comes from
-								// GetNoOfPagesPDF.
+								// The open checks the file and gives the count shown.
 								PdfDocument PDFfile = PdfReader.Open(path, PdfDocumentOpenMode.Import);
 								ListViewItem addpath;
 								addpath = this.listView1.Items.Add("");
 								addpath.SubItems.Add(Path.GetFileName(path));
-								addpath.SubItems.Add(GetNoOfPagesPDF(path).ToString());
+								addpath.SubItems.Add(PDFfile.PageCount.ToString());
 								// Substring(1,3) keeps three letters, so ".tiff" shows as "TIF"
 								// and ".jpeg" as "JPE"; an extension with fewer than three letters
 								// throws.
@@ -471,7 +472,7 @@ namespace PDFSMPro
 							{
 								// Encrypted files are still listed, marked "Required!" in red, by
 								// comparing the library's message text. Any other open failure
-								// drops the file without a message.
+								// is shown and leaves the file out.
 								if(ex.Message.ToLower() == "A password is required to open the pdf document.".ToLower())
 								{
 									ListViewItem addpath;
@@ -483,6 +484,10 @@ namespace PDFSMPro
 									addpath.SubItems.Add("Required!");
 									listView1.Items[listView1.Items.Count-1].SubItems[0].ForeColor = System.Drawing.Color.Red;
 									Application.DoEvents();
+								}
+								else
+								{
+									MessageBox.Show(ex.Message,"Error",MessageBoxButtons.OK, MessageBoxIcon.Stop);
 								}
 							}
 						}
@@ -497,6 +502,7 @@ namespace PDFSMPro
 								System.Drawing.Imaging.FrameDimension objDimension = new 
 									System.Drawing.Imaging.FrameDimension(tiffImage.FrameDimensionsList[0]);  
 								int total =tiffImage.GetFrameCount(objDimension);
+								tiffImage.Dispose();
 							
 								ListViewItem addpath;
 								addpath = this.listView1.Items.Add("");
@@ -539,7 +545,7 @@ namespace PDFSMPro
 								ListViewItem addpath;
 								addpath = this.listView1.Items.Add("");
 								addpath.SubItems.Add(Path.GetFileName(pdf.ToString()));
-								addpath.SubItems.Add(GetNoOfPagesPDF(pdf).ToString());
+								addpath.SubItems.Add(PDFfile.PageCount.ToString());
 								addpath.SubItems.Add(Path.GetExtension(pdf.ToString()).Substring(1,3).ToUpper().ToString());
 								addpath.SubItems.Add(pdf.ToString());
 								addpath.SubItems.Add("");
@@ -559,6 +565,10 @@ namespace PDFSMPro
 									listView1.Items[listView1.Items.Count-1].SubItems[0].ForeColor = System.Drawing.Color.Red;
 									Application.DoEvents();
 								}
+								else
+								{
+									MessageBox.Show(ma.Message,"Error",MessageBoxButtons.OK, MessageBoxIcon.Stop);
+								}
 							}
 						}
 						else if(radioMerge.Checked && checkBoxIncludeImg.Checked && (pdf.ToLower().EndsWith(".jpg") || pdf.ToLower().EndsWith(".jpeg") || pdf.ToLower().EndsWith(".bmp") ||
@@ -569,6 +579,7 @@ namespace PDFSMPro
 							System.Drawing.Imaging.FrameDimension objDimension = new 
 								System.Drawing.Imaging.FrameDimension(tiffImage.FrameDimensionsList[0]);  
 							int total =tiffImage.GetFrameCount(objDimension);
+							tiffImage.Dispose();
 							
 							ListViewItem addpath;
 							addpath = this.listView1.Items.Add("");
