@@ -25,7 +25,7 @@ namespace PDFSMPro.Tests
 		}
 
 		[Fact]
-		public void AppendImageAfterAPdfOrAPictureAddsEachTiffFrameAsItsOwnPage()
+		public void AppendImageAfterAPdfAPictureOrATiffAddsEachTiffFrameAsItsOwnPage()
 		{
 			using (Data d = new Data())
 			using (Wizard w = new Wizard())
@@ -33,24 +33,24 @@ namespace PDFSMPro.Tests
 				w.Get<TextBox>("textBoxImg").Text = d.Tiff("t.tif", 2);
 				w.Choose("radioAppendImage", "radioAppendImg");
 				w.Set("checkBoxIncludeImg");
-				w.AddFiles(d.Pdf("a", 2), d.Picture("p.png", ImageFormat.Png));
+				w.AddFiles(d.Pdf("a", 2), d.Picture("p.png", ImageFormat.Png), d.Tiff("r.tif", 2));
 				Assert.Equal(new[] { "Message" }, w.Start(d.Out));
-				Assert.Equal("a_postfix.pdf=a:1 a:2 img img; p_postfix.pdf=img img img", d.Outputs());
+				Assert.Equal("a_postfix.pdf=a:1 a:2 img img; p_postfix.pdf=img img img; r_postfix.pdf=img img img img", d.Outputs());
 			}
 		}
 
 		[Fact]
-		public void PrependImageAfterAPdfCoverAndATiffDrawsThePictureOnItsOwnPage()
+		public void PrependImageAfterAPdfATiffAndAPictureDrawsThePictureOnItsOwnPage()
 		{
 			using (Data d = new Data())
 			using (Wizard w = new Wizard())
 			{
-				w.Get<TextBox>("textBoxImg").Text = d.Pdf("cover", 2) + "," + d.Tiff("t.tif", 2);
+				w.Get<TextBox>("textBoxImg").Text = d.Pdf("cover", 2) + "," + d.Tiff("t.tif", 2) + "," + d.Picture("q.png", ImageFormat.Png);
 				w.Choose("radioAppendImage", "radioPrependImg");
 				w.Set("checkBoxIncludeImg");
 				w.AddFiles(d.Picture("p.png", ImageFormat.Png));
 				Assert.Equal(new[] { "Message" }, w.Start(d.Out));
-				Assert.Equal("p_prefix.pdf=cover:1 cover:2 img img img", d.Outputs());
+				Assert.Equal("p_prefix.pdf=cover:1 cover:2 img img img img", d.Outputs());
 			}
 		}
 
