@@ -11,7 +11,7 @@ namespace PDFSMPro
 
     public partial class Form1 : System.Windows.Forms.Form
     {
-        private void Extract3()
+        private void ExtractOddPagesWithin()
         {
             try
             {
@@ -101,7 +101,7 @@ namespace PDFSMPro
             }
         }
 
-        private void Extract4()
+        private void ExtractEvenPages()
         {
             try
             {
@@ -172,7 +172,7 @@ namespace PDFSMPro
             }
         }
 
-        private void Extract5()
+        private void ExtractEvenPagesWithin()
         {
             try
             {
@@ -244,7 +244,7 @@ namespace PDFSMPro
             }
         }
 
-        private void Extract6()
+        private void ExtractCustomPages()
         {
             try
             {

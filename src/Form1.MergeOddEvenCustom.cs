@@ -22,7 +22,7 @@ namespace PDFSMPro
         /// exception stops the whole merge, and nothing is saved because Save only runs after the
         /// loop.
         /// </summary>
-        private void merge3()
+        private void MergeOddPages()
         {
             try
             {
@@ -254,9 +254,9 @@ namespace PDFSMPro
         
         #region Merge - Even
         /// <summary>
-        /// Does the same as merge3, but keeps only the even pages of each PDF.
+        /// Does the same as MergeOddPages, but keeps only the even pages of each PDF.
         /// </summary>
-        private void merge4()
+        private void MergeEvenPages()
         {
             try
             {
@@ -451,10 +451,10 @@ namespace PDFSMPro
 
         #region Merge - Custom/Pages Only
         /// <summary>
-        /// Same as merge3, but each PDF contributes only the pages in its list of ranges. Pictures
+        /// Same as MergeOddPages, but each PDF contributes only the pages in its list of ranges. Pictures
         /// and TIFF frames are always added whole.
         /// </summary>
-        private void merge5()
+        private void MergeCustomPages()
         {
             try
             {

@@ -17,8 +17,8 @@ namespace PDFSMPro
 {
     public partial class Form1 : Form
     {
-        #region "Merge6"
-        private void merge6()
+        #region "MergeOddPagesWithin"
+        private void MergeOddPagesWithin()
         {
 
             try
@@ -276,8 +276,8 @@ namespace PDFSMPro
 
         }
         #endregion
-        #region "Merge7"
-        private void merge7()
+        #region "MergeEvenPagesWithin"
+        private void MergeEvenPagesWithin()
         {
 
             try
@@ -306,7 +306,7 @@ namespace PDFSMPro
 
 
                         // ER1 and ER2 are a 1-based inclusive range, turned into 0-based indices
-                        // the same way as in merge6.
+                        // the same way as in MergeOddPagesWithin.
                         for (int i = Convert.ToInt32(ER1.Value) - 1; i < Convert.ToInt32(ER2.Value); i++)
                         {
 
@@ -476,8 +476,8 @@ namespace PDFSMPro
 
         }
         #endregion
-        #region "Split1"
-        private void Split1()
+        #region "SplitAllPages"
+        private void SplitAllPages()
         {
             try
             {
@@ -599,8 +599,8 @@ namespace PDFSMPro
 
         }
         #endregion
-        #region "Split2"
-        private void Split2()
+        #region "SplitRange"
+        private void SplitRange()
         {
             try
             {
@@ -722,8 +722,8 @@ namespace PDFSMPro
 
         }
         #endregion
-        #region "Split3"
-        private void Split3()
+        #region "SplitOddPages"
+        private void SplitOddPages()
         {
             try
             {

@@ -15,7 +15,7 @@ namespace PDFSMPro
 		/// Removes the odd-numbered pages of every listed file: zero-based indices 1, 3, 5… (pages
 		/// 2, 4, 6…) are kept. A one-page file keeps nothing, so no output file is written for it.
 		/// </summary>
-		private void Remove2()
+		private void RemoveOddPages()
 		{
 			// Any exception stops the whole batch. Files saved before the failure stay on disk,
 			// and later files are not processed.
@@ -114,7 +114,7 @@ namespace PDFSMPro
 		/// Removes the odd page numbers that fall inside the range OR1..OR2 (1-based, inclusive).
 		/// Every other page is kept.
 		/// </summary>
-		private void Remove3()
+		private void RemoveOddPagesWithin()
 		{
 			try
 			{
@@ -193,7 +193,7 @@ namespace PDFSMPro
 		/// Removes the even page numbers by keeping zero-based indices 0, 2, 4… (pages 1, 3, 5…). A
 		/// 5-page file yields pages 1, 3 and 5.
 		/// </summary>
-		private void Remove4()
+		private void RemoveEvenPages()
 		{
 			try
 			{
@@ -263,7 +263,7 @@ namespace PDFSMPro
 		/// Removes the even page numbers that fall inside ER1..ER2 (1-based, inclusive). Pages
 		/// outside the range are all kept.
 		/// </summary>
-		private void Remove5()
+		private void RemoveEvenPagesWithin()
 		{
 			try
 			{
@@ -340,7 +340,7 @@ namespace PDFSMPro
 		/// Removes a custom list of pages. Entries are separated by commas, and each entry is
 		/// either a single 1-based page or a range "a-b".
 		/// </summary>
-		private void Remove6()
+		private void RemoveCustomPages()
 		{
 			try
 			{
@@ -468,7 +468,7 @@ namespace PDFSMPro
 		/// Extracts the pages R1..R2 (1-based, inclusive) into "_extracted" files. If the range
 		/// lies outside the document, no file is written.
 		/// </summary>
-		private void Extract1()
+		private void ExtractRange()
 		{
 			try
 			{
@@ -541,9 +541,9 @@ namespace PDFSMPro
 		}
 		/// <summary>
 		/// Extracts the odd page numbers, meaning zero-based indices 0, 2, 4…. This keeps the same
-		/// pages as Remove4 but saves them under the "_extracted" suffix.
+		/// pages as RemoveEvenPages but saves them under the "_extracted" suffix.
 		/// </summary>
-		private void Extract2()
+		private void ExtractOddPages()
 		{
 			try
 			{

@@ -9,7 +9,7 @@ namespace PDFSMPro
 		/// and OR2 are 1-based and inclusive, so OR1=2, OR2=7 visits indexes 1..6 and saves pages
 		/// 3, 5 and 7. Each file is named "&lt;name&gt;_&lt;page&gt;.pdf".
 		/// </summary>
-		private void Split4()
+		private void SplitOddPagesWithin()
 		{
 			// Any exception ends the whole batch at the failing file. Files saved before the
 			// failure stay on disk, and the progress bar is reset in the handler.
@@ -133,7 +133,7 @@ namespace PDFSMPro
 		/// Writes every even-numbered page (2, 4, 6...) of each file as its own document. No range
 		/// controls apply here.
 		/// </summary>
-		private void Split5()
+		private void SplitEvenPages()
 		{
 			try
 			{
@@ -220,7 +220,7 @@ namespace PDFSMPro
 		/// and inclusive. Pages whose index is out of range or even are built in memory but never
 		/// saved.
 		/// </summary>
-		private void Split6()
+		private void SplitEvenPagesWithin()
 		{
 			try
 			{
@@ -311,7 +311,7 @@ namespace PDFSMPro
 		/// Splits by comma-separated tokens. Each token is either a single page "7" or an inclusive
 		/// range "3-5", and each token produces one output file.
 		/// </summary>
-		private void Split7()
+		private void SplitCustomPages()
 		{
 			try
 			{
@@ -508,7 +508,7 @@ namespace PDFSMPro
 		/// Saves a copy of each file without the inclusive 1-based range R1..R2. With 10 pages and
 		/// R1=3, R2=5, the output keeps pages 1, 2 and 6..10 in their original order.
 		/// </summary>
-		private void Remove1()
+		private void RemoveRange()
 		{
 			try
 			{

@@ -260,13 +260,13 @@ namespace PDFSMPro
 		    if(RBPall.Checked == true)
      {
      
-       merge1();
+       MergeAllPages();
      
      }
        else if(RBPrange.Checked == true)
       {
       
-      merge2();
+      MergeRange();
       
       }  
        else if(RBodd.Checked == true)
@@ -275,11 +275,11 @@ namespace PDFSMPro
        
           if(checkBox1.Checked)
           {
-            merge6();
+            MergeOddPagesWithin();
           }
           else
           {
-          merge3();
+          MergeOddPages();
           }
        
        }
@@ -288,18 +288,18 @@ namespace PDFSMPro
           
              if(checkBox2.Checked == true)
              {
-                 merge7();
+                 MergeEvenPagesWithin();
              }
          else
              {
-                 merge4();
+                 MergeEvenPages();
              }
             
          }
          
          else if(RBcustom.Checked == true)
          {
-                 merge5();
+                 MergeCustomPages();
          }
 	
 	}
@@ -313,13 +313,13 @@ namespace PDFSMPro
 		    if(RBPall.Checked == true)
      {
      
-       Split1();
+       SplitAllPages();
      
      }
        else if(RBPrange.Checked == true)
       {
       
-      Split2();
+      SplitRange();
       
       }  
        else if(RBodd.Checked == true)
@@ -328,11 +328,11 @@ namespace PDFSMPro
        
           if(checkBox1.Checked == true)
           {
-            Split4();
+            SplitOddPagesWithin();
           }
           else
           {
-          Split3();
+          SplitOddPages();
           }
        
        }
@@ -341,18 +341,18 @@ namespace PDFSMPro
           
              if (checkBox2.Checked == true)
              {
-                 Split6();
+                 SplitEvenPagesWithin();
              }
          else
              {
-                 Split5();
+                 SplitEvenPages();
              }
             
          }
          
          else if(RBcustom.Checked == true)
          {
-                 Split7();
+                 SplitCustomPages();
          }
 	}
 	
@@ -364,7 +364,7 @@ namespace PDFSMPro
 	    else if ( RBPrange.Checked == true )
 	    {
 	    
-	            Remove1();
+	            RemoveRange();
 	    
 	    
 	    }
@@ -374,11 +374,11 @@ namespace PDFSMPro
        
           if(checkBox1.Checked == true)
           {
-         Remove3();
+         RemoveOddPagesWithin();
           }
           else
           {
-          Remove2();
+          RemoveOddPages();
           }
        
        }
@@ -387,18 +387,18 @@ namespace PDFSMPro
           
              if (checkBox2.Checked == true)
              {
-                 Remove5();
+                 RemoveEvenPagesWithin();
              }
          else
              {
-                 Remove4();
+                 RemoveEvenPages();
              }
             
          }
          
          else if(RBcustom.Checked == true)
          {
-                 Remove6();
+                 RemoveCustomPages();
          }
 	
 	
@@ -439,7 +439,7 @@ namespace PDFSMPro
 	    else if ( RBPrange.Checked == true )
 	    {
 	    
-	            Extract1();
+	            ExtractRange();
 	    
 	    
 	    }
@@ -449,11 +449,11 @@ namespace PDFSMPro
        
           if(checkBox1.Checked == true)
           {
-         Extract3();
+         ExtractOddPagesWithin();
           }
           else
           {
-          Extract2();
+          ExtractOddPages();
           }
        
        }
@@ -462,25 +462,25 @@ namespace PDFSMPro
           
              if (checkBox2.Checked == true)
              {
-                 Extract5();
+                 ExtractEvenPagesWithin();
              }
          else
              {
-                 Extract4();
+                 ExtractEvenPages();
              }
             
          }
          
          else if(RBcustom.Checked == true)
          {
-                 Extract6();
+                 ExtractCustomPages();
          }
      }
 	
 	 
 	
 	}
-    private void merge1()
+    private void MergeAllPages()
     {
         try
         {
@@ -676,7 +676,7 @@ namespace PDFSMPro
             this.progressBar1.Visible = false;
         }
     }
-        private void merge2()
+        private void MergeRange()
         {
             try
             {
