@@ -23,14 +23,14 @@ namespace PDFSMPro
                     PdfDocument document = new PdfDocument();
                     // SubItems[4] holds the source path and SubItems[5] its password; Import mode
                     // is needed so that pages can be copied into the new document.
-                    PdfDocument document2 = PdfReader.Open(this.listView1.Items[i].SubItems[4].Text, this.listView1.Items[i].SubItems[5].Text, PdfDocumentOpenMode.Import);
+                    PdfDocument inputDocument = PdfReader.Open(this.listView1.Items[i].SubItems[4].Text, this.listView1.Items[i].SubItems[5].Text, PdfDocumentOpenMode.Import);
                     string name = Path.GetFileNameWithoutExtension(this.listView1.Items[i].SubItems[4].Text);
                     if (this.checkBoxMeta.Checked)
                     {
-                        document.Info.Title = document2.Info.Title;
-                        document.Info.Author = document2.Info.Author;
-                        document.Info.Subject = document2.Info.Subject;
-                        document.Info.Keywords = document2.Info.Keywords;
+                        document.Info.Title = inputDocument.Info.Title;
+                        document.Info.Author = inputDocument.Info.Author;
+                        document.Info.Subject = inputDocument.Info.Subject;
+                        document.Info.Keywords = inputDocument.Info.Keywords;
                     }
                     else
                     {
@@ -41,14 +41,14 @@ namespace PDFSMPro
                     }
                     document.Info.ModificationDate = DateTime.Now;
                     int index = 0;
-                    while (index < document2.PageCount)
+                    while (index < inputDocument.PageCount)
                     {
                         // OR1 and OR2 are 1-based page numbers while index is 0-based, so "index %
                         // 2 == 0" keeps pages 1, 3, 5 and so on. For example, OR1=2 and OR2=7 keep
                         // pages 3, 5 and 7.
                         if ((index <= Convert.ToInt32(this.OR2.Value - 1)) && ((index >= Convert.ToInt32(this.OR1.Value - 1)) && ((index % 2) == 0)))
                         {
-                            PdfPage page = document2.Pages[index];
+                            PdfPage page = inputDocument.Pages[index];
                             document.AddPage(page);
                         }
                         index++;
@@ -57,28 +57,28 @@ namespace PDFSMPro
                     // counts as processed.
                     if (document.PageCount >= 1)
                     {
-                        string str2 = "Purchase RalvoTec PDF Split & Merge Pro to remove watermark";
-                        foreach (PdfPage page2 in document.Pages)
+                        string text = "Purchase RalvoTec PDF Split & Merge Pro to remove watermark";
+                        foreach (PdfPage page in document.Pages)
                         {
-                            XGraphics gfx = XGraphics.FromPdfPage(page2, XGraphicsPdfPageOptions.Append);
+                            XGraphics gfx = XGraphics.FromPdfPage(page, XGraphicsPdfPageOptions.Append);
                             XFont font = new XFont("Georgia", 25.0, XFontStyleEx.Bold);
-                            XSize size = gfx.MeasureString(str2, font);
+                            XSize size = gfx.MeasureString(text, font);
                             // Rotating about the page centre needs a translate there, then the
                             // rotation, then a translate back, in that order; otherwise the text
                             // swings around the top-left corner.
-                            gfx.TranslateTransform(((double)page2.Width) / 2.0, ((double)page2.Height) / 2.0);
+                            gfx.TranslateTransform(page.Width / 2.0, page.Height / 2.0);
                             // The text is rotated by the page's diagonal angle, negated so it runs
                             // from lower-left to upper-right. On a 612x792 page, atan(792/612) is
                             // about 52.3 degrees.
-                            gfx.RotateTransform(-Math.Atan(((double)page2.Height) / ((double)page2.Width)) * 180.0 / 3.1415926535897931);
-                            gfx.TranslateTransform(-((double)page2.Width) / 2.0, -((double)page2.Height) / 2.0);
+                            gfx.RotateTransform(-Math.Atan(page.Height / page.Width) * 180.0 / Math.PI);
+                            gfx.TranslateTransform(-page.Width / 2.0, -page.Height / 2.0);
                             XStringFormat format = new XStringFormat();
                             format.Alignment = XStringAlignment.Near;
                             format.LineAlignment = XLineAlignment.Near;
-                            XBrush brush2 = new XSolidBrush(XColor.FromArgb(0xff, 0, 0, 0));
+                            XBrush brush = new XSolidBrush(XColor.FromArgb(255, 0, 0, 0));
                             // The centre point is offset by half the measured text size, so the
                             // text's midpoint sits at the page centre once rotated.
-                            gfx.DrawString(str2, font, brush2, new XPoint((((double)page2.Width) - size.Width) / 2.0, (((double)page2.Height) - size.Height) / 2.0), format);
+                            gfx.DrawString(text, font, brush, new XPoint((page.Width - size.Width) / 2.0, (page.Height - size.Height) / 2.0), format);
                         }
                         // A fixed suffix is used, so an existing file with the same name in the
                         // save folder is overwritten, and two listed sources sharing a base name
@@ -111,14 +111,14 @@ namespace PDFSMPro
                 for (int i = 0; i < this.listView1.Items.Count; i++)
                 {
                     PdfDocument document = new PdfDocument();
-                    PdfDocument document2 = PdfReader.Open(this.listView1.Items[i].SubItems[4].Text, this.listView1.Items[i].SubItems[5].Text, PdfDocumentOpenMode.Import);
+                    PdfDocument inputDocument = PdfReader.Open(this.listView1.Items[i].SubItems[4].Text, this.listView1.Items[i].SubItems[5].Text, PdfDocumentOpenMode.Import);
                     string name = Path.GetFileNameWithoutExtension(this.listView1.Items[i].SubItems[4].Text);
                     if (this.checkBoxMeta.Checked)
                     {
-                        document.Info.Title = document2.Info.Title;
-                        document.Info.Author = document2.Info.Author;
-                        document.Info.Subject = document2.Info.Subject;
-                        document.Info.Keywords = document2.Info.Keywords;
+                        document.Info.Title = inputDocument.Info.Title;
+                        document.Info.Author = inputDocument.Info.Author;
+                        document.Info.Subject = inputDocument.Info.Subject;
+                        document.Info.Keywords = inputDocument.Info.Keywords;
                     }
                     else
                     {
@@ -128,33 +128,33 @@ namespace PDFSMPro
                         document.Info.Keywords = this.textBoxMKeywords.Text;
                     }
                     document.Info.ModificationDate = DateTime.Now;
-                    int num2 = document2.PageCount;
-                    int num3 = 1;
-                    // num3 starts at index 1 and steps by 2, so all even-numbered pages (2, 4, 6
+                    int pageCount = inputDocument.PageCount;
+                    int index = 1;
+                    // index starts at 1 and steps by 2, so all even-numbered pages (2, 4, 6
                     // and so on) are taken, with no range limit. A 1-page document yields nothing
                     // and is skipped.
-                    while (num3 < num2)
+                    while (index < pageCount)
                     {
-                        PdfPage page = document2.Pages[num3];
+                        PdfPage page = inputDocument.Pages[index];
                         document.AddPage(page);
-                        num3 += 2;
+                        index += 2;
                     }
                     if (document.PageCount >= 1)
                     {
-                        string str2 = "Purchase RalvoTec PDF Split & Merge Pro to remove watermark";
-                        foreach (PdfPage page2 in document.Pages)
+                        string text = "Purchase RalvoTec PDF Split & Merge Pro to remove watermark";
+                        foreach (PdfPage page in document.Pages)
                         {
-                            XGraphics gfx = XGraphics.FromPdfPage(page2, XGraphicsPdfPageOptions.Append);
+                            XGraphics gfx = XGraphics.FromPdfPage(page, XGraphicsPdfPageOptions.Append);
                             XFont font = new XFont("Georgia", 25.0, XFontStyleEx.Bold);
-                            XSize size = gfx.MeasureString(str2, font);
-                            gfx.TranslateTransform(((double)page2.Width) / 2.0, ((double)page2.Height) / 2.0);
-                            gfx.RotateTransform(-Math.Atan(((double)page2.Height) / ((double)page2.Width)) * 180.0 / 3.1415926535897931);
-                            gfx.TranslateTransform(-((double)page2.Width) / 2.0, -((double)page2.Height) / 2.0);
+                            XSize size = gfx.MeasureString(text, font);
+                            gfx.TranslateTransform(page.Width / 2.0, page.Height / 2.0);
+                            gfx.RotateTransform(-Math.Atan(page.Height / page.Width) * 180.0 / Math.PI);
+                            gfx.TranslateTransform(-page.Width / 2.0, -page.Height / 2.0);
                             XStringFormat format = new XStringFormat();
                             format.Alignment = XStringAlignment.Near;
                             format.LineAlignment = XLineAlignment.Near;
-                            XBrush brush2 = new XSolidBrush(XColor.FromArgb(0xff, 0, 0, 0));
-                            gfx.DrawString(str2, font, brush2, new XPoint((((double)page2.Width) - size.Width) / 2.0, (((double)page2.Height) - size.Height) / 2.0), format);
+                            XBrush brush = new XSolidBrush(XColor.FromArgb(255, 0, 0, 0));
+                            gfx.DrawString(text, font, brush, new XPoint((page.Width - size.Width) / 2.0, (page.Height - size.Height) / 2.0), format);
                         }
                         document.Save(this.textBoxSavepath.Text + @"\" + name + "_extracted.pdf");
                     }
@@ -182,14 +182,14 @@ namespace PDFSMPro
                 for (int i = 0; i < this.listView1.Items.Count; i++)
                 {
                     PdfDocument document = new PdfDocument();
-                    PdfDocument document2 = PdfReader.Open(this.listView1.Items[i].SubItems[4].Text, this.listView1.Items[i].SubItems[5].Text, PdfDocumentOpenMode.Import);
+                    PdfDocument inputDocument = PdfReader.Open(this.listView1.Items[i].SubItems[4].Text, this.listView1.Items[i].SubItems[5].Text, PdfDocumentOpenMode.Import);
                     string name = Path.GetFileNameWithoutExtension(this.listView1.Items[i].SubItems[4].Text);
                     if (this.checkBoxMeta.Checked)
                     {
-                        document.Info.Title = document2.Info.Title;
-                        document.Info.Author = document2.Info.Author;
-                        document.Info.Subject = document2.Info.Subject;
-                        document.Info.Keywords = document2.Info.Keywords;
+                        document.Info.Title = inputDocument.Info.Title;
+                        document.Info.Author = inputDocument.Info.Author;
+                        document.Info.Subject = inputDocument.Info.Subject;
+                        document.Info.Keywords = inputDocument.Info.Keywords;
                     }
                     else
                     {
@@ -200,33 +200,33 @@ namespace PDFSMPro
                     }
                     document.Info.ModificationDate = DateTime.Now;
                     int index = 0;
-                    while (index < document2.PageCount)
+                    while (index < inputDocument.PageCount)
                     {
                         // An odd 0-based index means an even 1-based page. With ER1=1 and ER2=6,
                         // pages 2, 4 and 6 are kept.
                         if ((index <= Convert.ToInt32(this.ER2.Value - 1)) && ((index >= Convert.ToInt32(this.ER1.Value - 1)) && ((index % 2) != 0)))
                         {
-                            PdfPage page = document2.Pages[index];
+                            PdfPage page = inputDocument.Pages[index];
                             document.AddPage(page);
                         }
                         index++;
                     }
                     if (document.PageCount >= 1)
                     {
-                        string str4 = "Purchase RalvoTec PDF Split & Merge Pro to remove watermark";
-                        foreach (PdfPage page2 in document.Pages)
+                        string text = "Purchase RalvoTec PDF Split & Merge Pro to remove watermark";
+                        foreach (PdfPage page in document.Pages)
                         {
-                            XGraphics gfx = XGraphics.FromPdfPage(page2, XGraphicsPdfPageOptions.Append);
+                            XGraphics gfx = XGraphics.FromPdfPage(page, XGraphicsPdfPageOptions.Append);
                             XFont font = new XFont("Georgia", 25.0, XFontStyleEx.Bold);
-                            XSize size = gfx.MeasureString(str4, font);
-                            gfx.TranslateTransform(((double)page2.Width) / 2.0, ((double)page2.Height) / 2.0);
-                            gfx.RotateTransform(-Math.Atan(((double)page2.Height) / ((double)page2.Width)) * 180.0 / 3.1415926535897931);
-                            gfx.TranslateTransform(-((double)page2.Width) / 2.0, -((double)page2.Height) / 2.0);
+                            XSize size = gfx.MeasureString(text, font);
+                            gfx.TranslateTransform(page.Width / 2.0, page.Height / 2.0);
+                            gfx.RotateTransform(-Math.Atan(page.Height / page.Width) * 180.0 / Math.PI);
+                            gfx.TranslateTransform(-page.Width / 2.0, -page.Height / 2.0);
                             XStringFormat format = new XStringFormat();
                             format.Alignment = XStringAlignment.Near;
                             format.LineAlignment = XLineAlignment.Near;
-                            XBrush brush2 = new XSolidBrush(XColor.FromArgb(0xff, 0, 0, 0));
-                            gfx.DrawString(str4, font, brush2, new XPoint((((double)page2.Width) - size.Width) / 2.0, (((double)page2.Height) - size.Height) / 2.0), format);
+                            XBrush brush = new XSolidBrush(XColor.FromArgb(255, 0, 0, 0));
+                            gfx.DrawString(text, font, brush, new XPoint((page.Width - size.Width) / 2.0, (page.Height - size.Height) / 2.0), format);
                         }
                         document.Save(this.textBoxSavepath.Text + @"\" + name + "_extracted.pdf");
                     }
@@ -251,39 +251,39 @@ namespace PDFSMPro
                 this.progressBar1.Visible = true;
                 this.progressBar1.Minimum = 0;
                 this.progressBar1.Maximum = this.listView1.Items.Count;
-                int num2 = 0;
+                int row = 0;
                 for (int i = 0; i < this.listView1.Items.Count; i++)
                 {
-                    string[] strArray = null;
+                    string[] customs = null;
                     // The item's own Text, when not empty, holds its page list and takes priority
-                    // over the shared custom box. num2 moves in step with i, so both point to the
+                    // over the shared custom box. row moves in step with i, so both point to the
                     // same item.
-                    if (this.listView1.Items[num2].Text != "")
+                    if (this.listView1.Items[row].Text != "")
                     {
                         // The list format is comma-separated entries, each either a single 1-based
                         // page ("4") or an inclusive range ("2-5"). A value that is not a number
                         // makes Convert.ToInt32 throw, which ends the batch.
-                        strArray = this.listView1.Items[num2].Text.Split(new char[] { ',' });
+                        customs = this.listView1.Items[row].Text.Split(',');
                     }
                     else if (this.textBoxCustom.Text != "")
                     {
-                        strArray = this.textBoxCustom.Text.Split(new char[] { ',' });
+                        customs = this.textBoxCustom.Text.Split(',');
                     }
                     else
                     {
                         // The fallback builds "1-N" from SubItems[2], meaning every page is
                         // selected when no list is given anywhere.
-                        strArray = Convert.ToString("1-" + this.listView1.Items[num2].SubItems[2].Text).Split(new char[] { ',' });
+                        customs = ("1-" + this.listView1.Items[row].SubItems[2].Text).Split(',');
                     }
                     PdfDocument document = new PdfDocument();
-                    PdfDocument document2 = PdfReader.Open(this.listView1.Items[i].SubItems[4].Text, this.listView1.Items[i].SubItems[5].Text, PdfDocumentOpenMode.Import);
+                    PdfDocument inputDocument = PdfReader.Open(this.listView1.Items[i].SubItems[4].Text, this.listView1.Items[i].SubItems[5].Text, PdfDocumentOpenMode.Import);
                     string name = Path.GetFileNameWithoutExtension(this.listView1.Items[i].SubItems[4].Text);
                     if (this.checkBoxMeta.Checked)
                     {
-                        document.Info.Title = document2.Info.Title;
-                        document.Info.Author = document2.Info.Author;
-                        document.Info.Subject = document2.Info.Subject;
-                        document.Info.Keywords = document2.Info.Keywords;
+                        document.Info.Title = inputDocument.Info.Title;
+                        document.Info.Author = inputDocument.Info.Author;
+                        document.Info.Subject = inputDocument.Info.Subject;
+                        document.Info.Keywords = inputDocument.Info.Keywords;
                     }
                     else
                     {
@@ -293,58 +293,57 @@ namespace PDFSMPro
                         document.Info.Keywords = this.textBoxMKeywords.Text;
                     }
                     document.Info.ModificationDate = DateTime.Now;
-                    int num4 = document2.PageCount;
                     // Pages are visited in document order and each is added at most once, so
                     // overlapping or out-of-order entries such as "5,1-3,2" still give pages 1, 2,
                     // 3 and 5 in that order.
-                    for (int j = 0; j < document2.PageCount; j++)
+                    for (int j = 0; j < inputDocument.PageCount; j++)
                     {
-                        int num5 = 0;
-                        for (int k = 0; k <= strArray.GetUpperBound(0); k++)
+                        int selected = 0;
+                        for (int k = 0; k <= customs.GetUpperBound(0); k++)
                         {
-                            if (strArray[k].Contains("-"))
+                            if (customs[k].Contains("-"))
                             {
-                                string[] strArray2 = null;
+                                string[] split = null;
                                 // Only the first two parts of a range are read: "2-5" covers
                                 // 0-based indexes 1 through 4. Numbers past the page count simply
                                 // match nothing.
-                                strArray2 = strArray[k].Split(new char[] { '-' });
-                                if ((j >= (Convert.ToInt32(strArray2[0]) - 1)) && (j <= (Convert.ToInt32(strArray2[1]) - 1)))
+                                split = customs[k].Split('-');
+                                if ((j >= (Convert.ToInt32(split[0]) - 1)) && (j <= (Convert.ToInt32(split[1]) - 1)))
                                 {
-                                    num5 = 1;
+                                    selected = 1;
                                 }
                             }
-                            else if ((Convert.ToInt32(strArray[k]) - 1) == j)
+                            else if ((Convert.ToInt32(customs[k]) - 1) == j)
                             {
-                                num5 = 1;
+                                selected = 1;
                             }
                         }
-                        if (num5 == 1)
+                        if (selected == 1)
                         {
-                            PdfPage page = document2.Pages[j];
+                            PdfPage page = inputDocument.Pages[j];
                             document.AddPage(page);
                         }
                     }
                     if (document.PageCount >= 1)
                     {
-                        string str2 = "Purchase RalvoTec PDF Split & Merge Pro to remove watermark";
-                        foreach (PdfPage page2 in document.Pages)
+                        string text = "Purchase RalvoTec PDF Split & Merge Pro to remove watermark";
+                        foreach (PdfPage page in document.Pages)
                         {
-                            XGraphics gfx = XGraphics.FromPdfPage(page2, XGraphicsPdfPageOptions.Append);
+                            XGraphics gfx = XGraphics.FromPdfPage(page, XGraphicsPdfPageOptions.Append);
                             XFont font = new XFont("Georgia", 25.0, XFontStyleEx.Bold);
-                            XSize size = gfx.MeasureString(str2, font);
-                            gfx.TranslateTransform(((double)page2.Width) / 2.0, ((double)page2.Height) / 2.0);
-                            gfx.RotateTransform(-Math.Atan(((double)page2.Height) / ((double)page2.Width)) * 180.0 / 3.1415926535897931);
-                            gfx.TranslateTransform(-((double)page2.Width) / 2.0, -((double)page2.Height) / 2.0);
+                            XSize size = gfx.MeasureString(text, font);
+                            gfx.TranslateTransform(page.Width / 2.0, page.Height / 2.0);
+                            gfx.RotateTransform(-Math.Atan(page.Height / page.Width) * 180.0 / Math.PI);
+                            gfx.TranslateTransform(-page.Width / 2.0, -page.Height / 2.0);
                             XStringFormat format = new XStringFormat();
                             format.Alignment = XStringAlignment.Near;
                             format.LineAlignment = XLineAlignment.Near;
-                            XBrush brush2 = new XSolidBrush(XColor.FromArgb(0xff, 0, 0, 0));
-                            gfx.DrawString(str2, font, brush2, new XPoint((((double)page2.Width) - size.Width) / 2.0, (((double)page2.Height) - size.Height) / 2.0), format);
+                            XBrush brush = new XSolidBrush(XColor.FromArgb(255, 0, 0, 0));
+                            gfx.DrawString(text, font, brush, new XPoint((page.Width - size.Width) / 2.0, (page.Height - size.Height) / 2.0), format);
                         }
                         document.Save(this.textBoxSavepath.Text + @"\" + name + "_extracted.pdf");
                     }
-                    num2++;
+                    row++;
                     this.progressBar1.Value++;
                 }
                 MessageBox.Show("PDF pages extracted successfully.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -370,14 +369,14 @@ namespace PDFSMPro
                 while (index < this.listView1.Items.Count)
                 {
                     string name = Path.GetFileNameWithoutExtension(this.listView1.Items[index].SubItems[4].Text);
-                    string[] strArray1 = null;
+                    string[] filelist = null;
                     // The fixed files in textBoxFix come first and the listed item comes last, so
                     // its pages end up at the back of the result. Spaces around the commas are not
                     // trimmed per entry.
-                    string str2 = this.textBoxFix.Text.Trim() + "," + this.listView1.Items[index].SubItems[4].Text;
-                    strArray1 = str2.Split(new char[] { ',' });
+                    string filenamelist = this.textBoxFix.Text.Trim() + "," + this.listView1.Items[index].SubItems[4].Text;
+                    filelist = filenamelist.Split(',');
                     PdfDocument doc1 = new PdfDocument();
-                    foreach (string str3 in strArray1)
+                    foreach (string path in filelist)
                     {
                         PdfDocument document;
                         try
@@ -385,11 +384,11 @@ namespace PDFSMPro
                             // Each file is tried first with the listed item's password and, if
                             // that open throws, with the shared append password. A failure on the
                             // second try reaches the outer handler.
-                            document = PdfReader.Open(str3, this.listView1.Items[index].SubItems[5].Text, PdfDocumentOpenMode.Import);
+                            document = PdfReader.Open(path, this.listView1.Items[index].SubItems[5].Text, PdfDocumentOpenMode.Import);
                         }
                         catch
                         {
-                            document = PdfReader.Open(str3, this.textBoxAppendPass.Text.Trim(), PdfDocumentOpenMode.Import);
+                            document = PdfReader.Open(path, this.textBoxAppendPass.Text.Trim(), PdfDocumentOpenMode.Import);
                         }
                         // This is set anew for every source file, so with the checkbox on, the
                         // metadata of the last file read wins, which here is the listed item
@@ -416,20 +415,20 @@ namespace PDFSMPro
                             doc1.AddPage(page);
                         }
                     }
-                    string str4 = "Purchase RalvoTec PDF Split & Merge Pro to remove watermark";
-                    foreach (PdfPage page2 in doc1.Pages)
+                    string text = "Purchase RalvoTec PDF Split & Merge Pro to remove watermark";
+                    foreach (PdfPage page in doc1.Pages)
                     {
-                        XGraphics gfx = XGraphics.FromPdfPage(page2, XGraphicsPdfPageOptions.Append);
+                        XGraphics gfx = XGraphics.FromPdfPage(page, XGraphicsPdfPageOptions.Append);
                         XFont font = new XFont("Georgia", 25.0, XFontStyleEx.Bold);
-                        XSize size = gfx.MeasureString(str4, font);
-                        gfx.TranslateTransform(((double)page2.Width) / 2.0, ((double)page2.Height) / 2.0);
-                        gfx.RotateTransform(-Math.Atan(((double)page2.Height) / ((double)page2.Width)) * 180.0 / 3.1415926535897931);
-                        gfx.TranslateTransform(-((double)page2.Width) / 2.0, -((double)page2.Height) / 2.0);
+                        XSize size = gfx.MeasureString(text, font);
+                        gfx.TranslateTransform(page.Width / 2.0, page.Height / 2.0);
+                        gfx.RotateTransform(-Math.Atan(page.Height / page.Width) * 180.0 / Math.PI);
+                        gfx.TranslateTransform(-page.Width / 2.0, -page.Height / 2.0);
                         XStringFormat format = new XStringFormat();
                         format.Alignment = XStringAlignment.Near;
                         format.LineAlignment = XLineAlignment.Near;
-                        XBrush brush2 = new XSolidBrush(XColor.FromArgb(0xff, 0, 0, 0));
-                        gfx.DrawString(str4, font, brush2, new XPoint((((double)page2.Width) - size.Width) / 2.0, (((double)page2.Height) - size.Height) / 2.0), format);
+                        XBrush brush = new XSolidBrush(XColor.FromArgb(255, 0, 0, 0));
+                        gfx.DrawString(text, font, brush, new XPoint((page.Width - size.Width) / 2.0, (page.Height - size.Height) / 2.0), format);
                         // Each XGraphics is disposed before the next page, so all drawing is
                         // finished before Save.
                         gfx.Dispose();
@@ -481,26 +480,26 @@ namespace PDFSMPro
                 while (index < this.listView1.Items.Count)
                 {
                     string name = Path.GetFileNameWithoutExtension(this.listView1.Items[index].SubItems[4].Text);
-                    string[] strArray1 = null;
+                    string[] filelist = null;
 
                     // The listed item comes first, followed by the fixed files, giving its pages
                     // at the front.
-                    string str2 = this.listView1.Items[index].SubItems[4].Text + "," + this.textBoxFix.Text.Trim();
-                    strArray1 = str2.Split(new char[] { ',' });
+                    string filenamelist = this.listView1.Items[index].SubItems[4].Text + "," + this.textBoxFix.Text.Trim();
+                    filelist = filenamelist.Split(',');
                     PdfDocument doc1 = new PdfDocument();
 
                     int counter = 0;
 
-                    foreach (string str3 in strArray1)
+                    foreach (string path in filelist)
                     {
                         PdfDocument document;
                         try
                         {
-                            document = PdfReader.Open(str3, this.listView1.Items[index].SubItems[5].Text, PdfDocumentOpenMode.Import);
+                            document = PdfReader.Open(path, this.listView1.Items[index].SubItems[5].Text, PdfDocumentOpenMode.Import);
                         }
                         catch
                         {
-                            document = PdfReader.Open(str3, this.textBoxAppendPass.Text.Trim(), PdfDocumentOpenMode.Import);
+                            document = PdfReader.Open(path, this.textBoxAppendPass.Text.Trim(), PdfDocumentOpenMode.Import);
                         }
                         // The counter limits copying of source metadata to the first file, which
                         // is the listed item. With the checkbox off, the form fields are written
@@ -528,20 +527,20 @@ namespace PDFSMPro
                         }
                         counter++;
                     }
-                    string str4 = "Purchase RalvoTec PDF Split & Merge Pro to remove watermark";
-                    foreach (PdfPage page2 in doc1.Pages)
+                    string text = "Purchase RalvoTec PDF Split & Merge Pro to remove watermark";
+                    foreach (PdfPage page in doc1.Pages)
                     {
-                        XGraphics gfx = XGraphics.FromPdfPage(page2, XGraphicsPdfPageOptions.Append);
+                        XGraphics gfx = XGraphics.FromPdfPage(page, XGraphicsPdfPageOptions.Append);
                         XFont font = new XFont("Georgia", 25.0, XFontStyleEx.Bold);
-                        XSize size = gfx.MeasureString(str4, font);
-                        gfx.TranslateTransform(((double)page2.Width) / 2.0, ((double)page2.Height) / 2.0);
-                        gfx.RotateTransform(-Math.Atan(((double)page2.Height) / ((double)page2.Width)) * 180.0 / 3.1415926535897931);
-                        gfx.TranslateTransform(-((double)page2.Width) / 2.0, -((double)page2.Height) / 2.0);
+                        XSize size = gfx.MeasureString(text, font);
+                        gfx.TranslateTransform(page.Width / 2.0, page.Height / 2.0);
+                        gfx.RotateTransform(-Math.Atan(page.Height / page.Width) * 180.0 / Math.PI);
+                        gfx.TranslateTransform(-page.Width / 2.0, -page.Height / 2.0);
                         XStringFormat format = new XStringFormat();
                         format.Alignment = XStringAlignment.Near;
                         format.LineAlignment = XLineAlignment.Near;
-                        XBrush brush2 = new XSolidBrush(XColor.FromArgb(0xff, 0, 0, 0));
-                        gfx.DrawString(str4, font, brush2, new XPoint((((double)page2.Width) - size.Width) / 2.0, (((double)page2.Height) - size.Height) / 2.0), format);
+                        XBrush brush = new XSolidBrush(XColor.FromArgb(255, 0, 0, 0));
+                        gfx.DrawString(text, font, brush, new XPoint((page.Width - size.Width) / 2.0, (page.Height - size.Height) / 2.0), format);
                     }
                     doc1.Save(this.textBoxSavepath.Text + @"\" + name + "_postfix.pdf");
                     this.progressBar1.Value++;

@@ -489,7 +489,7 @@ namespace PDFSMPro
                         }
                         else
                         {
-                            customs = Convert.ToString("1-" + listView1.Items[z].SubItems[2].Text).Split(',');
+                            customs = ("1-" + listView1.Items[z].SubItems[2].Text).Split(',');
                         }
                     }
                     string foo = null;

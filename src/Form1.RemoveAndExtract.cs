@@ -367,7 +367,7 @@ namespace PDFSMPro
 						}
 						else
 						{
-							arr=Convert.ToString("1-"+listView1.Items[b].SubItems[2].Text).Split(',');
+							arr=("1-"+listView1.Items[b].SubItems[2].Text).Split(',');
 						}
 					}
 					PdfDocument outputDocument=new PdfDocument();

@@ -77,15 +77,15 @@ namespace PDFSMPro
 								PdfSharp.Drawing.XGraphics xgraphics = PdfSharp.Drawing.XGraphics.FromPdfPage(pdfpage, PdfSharp.Drawing.XGraphicsPdfPageOptions.Append);
 								PdfSharp.Drawing.XFont xfont = new PdfSharp.Drawing.XFont("Georgia", 25.0, PdfSharp.Drawing.XFontStyleEx.Bold);
 								PdfSharp.Drawing.XSize xsize = xgraphics.MeasureString(text, xfont);
-								xgraphics.TranslateTransform((double)pdfpage.Width / 2.0, (double)pdfpage.Height / 2.0);
+								xgraphics.TranslateTransform(pdfpage.Width / 2.0, pdfpage.Height / 2.0);
 								// This rotates about the page centre by the angle of the diagonal,
 								// so the text runs from bottom-left to top-right. For a 612x792
 								// page, atan(792/612) is about 52.3 degrees, giving a rotation of
 								// -52.3.
-								xgraphics.RotateTransform(-Math.Atan((double)pdfpage.Height / (double)pdfpage.Width) * 180.0 / Math.PI);
+								xgraphics.RotateTransform(-Math.Atan(pdfpage.Height / pdfpage.Width) * 180.0 / Math.PI);
 								// Translating back restores the origin, so the draw point below is
 								// in page coordinates around the rotated centre.
-								xgraphics.TranslateTransform(-(double)pdfpage.Width / 2.0, -(double)pdfpage.Height / 2.0);
+								xgraphics.TranslateTransform(-pdfpage.Width / 2.0, -pdfpage.Height / 2.0);
 								PdfSharp.Drawing.XStringFormat xstringFormat = new PdfSharp.Drawing.XStringFormat();
 								xstringFormat.Alignment = PdfSharp.Drawing.XStringAlignment.Near;
 								xstringFormat.LineAlignment = PdfSharp.Drawing.XLineAlignment.Near;
@@ -93,7 +93,7 @@ namespace PDFSMPro
 								// With Near alignment the point is the top-left of the text box,
 								// and subtracting half the measured size centres it. For text 500
 								// wide on a 612-wide page, x = (612-500)/2 = 56.
-								xgraphics.DrawString(text, xfont, xbrush, new PdfSharp.Drawing.XPoint(((double)pdfpage.Width - xsize.Width) / 2.0, ((double)pdfpage.Height - xsize.Height) / 2.0), xstringFormat);
+								xgraphics.DrawString(text, xfont, xbrush, new PdfSharp.Drawing.XPoint((pdfpage.Width - xsize.Width) / 2.0, (pdfpage.Height - xsize.Height) / 2.0), xstringFormat);
 							}
 							// Index j is zero-based, so even j means odd page numbers. Pages with
 							// odd j are watermarked in memory but never saved.
@@ -181,14 +181,14 @@ namespace PDFSMPro
 							PdfSharp.Drawing.XGraphics xgraphics = PdfSharp.Drawing.XGraphics.FromPdfPage(pdfpage, PdfSharp.Drawing.XGraphicsPdfPageOptions.Append);
 							PdfSharp.Drawing.XFont xfont = new PdfSharp.Drawing.XFont("Georgia", 25.0, PdfSharp.Drawing.XFontStyleEx.Bold);
 							PdfSharp.Drawing.XSize xsize = xgraphics.MeasureString(text, xfont);
-							xgraphics.TranslateTransform((double)pdfpage.Width / 2.0, (double)pdfpage.Height / 2.0);
-							xgraphics.RotateTransform(-Math.Atan((double)pdfpage.Height / (double)pdfpage.Width) * 180.0 / Math.PI);
-							xgraphics.TranslateTransform(-(double)pdfpage.Width / 2.0, -(double)pdfpage.Height / 2.0);
+							xgraphics.TranslateTransform(pdfpage.Width / 2.0, pdfpage.Height / 2.0);
+							xgraphics.RotateTransform(-Math.Atan(pdfpage.Height / pdfpage.Width) * 180.0 / Math.PI);
+							xgraphics.TranslateTransform(-pdfpage.Width / 2.0, -pdfpage.Height / 2.0);
 							PdfSharp.Drawing.XStringFormat xstringFormat = new PdfSharp.Drawing.XStringFormat();
 							xstringFormat.Alignment = PdfSharp.Drawing.XStringAlignment.Near;
 							xstringFormat.LineAlignment = PdfSharp.Drawing.XLineAlignment.Near;
 							PdfSharp.Drawing.XBrush xbrush = new PdfSharp.Drawing.XSolidBrush(PdfSharp.Drawing.XColor.FromArgb(255, 0, 0, 0));
-							xgraphics.DrawString(text, xfont, xbrush, new PdfSharp.Drawing.XPoint(((double)pdfpage.Width - xsize.Width) / 2.0, ((double)pdfpage.Height - xsize.Height) / 2.0), xstringFormat);
+							xgraphics.DrawString(text, xfont, xbrush, new PdfSharp.Drawing.XPoint((pdfpage.Width - xsize.Width) / 2.0, (pdfpage.Height - xsize.Height) / 2.0), xstringFormat);
 						}
 						if (checkBox3.Checked)
 						{
@@ -272,14 +272,14 @@ namespace PDFSMPro
 									PdfSharp.Drawing.XGraphics xgraphics = PdfSharp.Drawing.XGraphics.FromPdfPage(pdfpage, PdfSharp.Drawing.XGraphicsPdfPageOptions.Append);
 									PdfSharp.Drawing.XFont xfont = new PdfSharp.Drawing.XFont("Georgia", 25.0, PdfSharp.Drawing.XFontStyleEx.Bold);
 									PdfSharp.Drawing.XSize xsize = xgraphics.MeasureString(text, xfont);
-									xgraphics.TranslateTransform((double)pdfpage.Width / 2.0, (double)pdfpage.Height / 2.0);
-									xgraphics.RotateTransform(-Math.Atan((double)pdfpage.Height / (double)pdfpage.Width) * 180.0 / Math.PI);
-									xgraphics.TranslateTransform(-(double)pdfpage.Width / 2.0, -(double)pdfpage.Height / 2.0);
+									xgraphics.TranslateTransform(pdfpage.Width / 2.0, pdfpage.Height / 2.0);
+									xgraphics.RotateTransform(-Math.Atan(pdfpage.Height / pdfpage.Width) * 180.0 / Math.PI);
+									xgraphics.TranslateTransform(-pdfpage.Width / 2.0, -pdfpage.Height / 2.0);
 									PdfSharp.Drawing.XStringFormat xstringFormat = new PdfSharp.Drawing.XStringFormat();
 									xstringFormat.Alignment = PdfSharp.Drawing.XStringAlignment.Near;
 									xstringFormat.LineAlignment = PdfSharp.Drawing.XLineAlignment.Near;
 									PdfSharp.Drawing.XBrush xbrush = new PdfSharp.Drawing.XSolidBrush(PdfSharp.Drawing.XColor.FromArgb(255, 0, 0, 0));
-									xgraphics.DrawString(text, xfont, xbrush, new PdfSharp.Drawing.XPoint(((double)pdfpage.Width - xsize.Width) / 2.0, ((double)pdfpage.Height - xsize.Height) / 2.0), xstringFormat);
+									xgraphics.DrawString(text, xfont, xbrush, new PdfSharp.Drawing.XPoint((pdfpage.Width - xsize.Width) / 2.0, (pdfpage.Height - xsize.Height) / 2.0), xstringFormat);
 								}
 								if (checkBox3.Checked)
 								{
@@ -340,7 +340,7 @@ namespace PDFSMPro
 						{
 							// This yields a single token, so the whole document becomes one output
 							// file.
-							array = System.Convert.ToString("1-" + listView1.Items[num].SubItems[2].Text).Split(',');
+							array = ("1-" + listView1.Items[num].SubItems[2].Text).Split(',');
 						}
 					}
 					PdfSharp.Pdf.PdfDocument pdfDocument = PdfSharp.Pdf.IO.PdfReader.Open(listView1.Items[i].SubItems[4].Text, listView1.Items[i].SubItems[5].Text, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import);
@@ -402,14 +402,14 @@ namespace PDFSMPro
 									PdfSharp.Drawing.XGraphics xgraphics = PdfSharp.Drawing.XGraphics.FromPdfPage(pdfpage, PdfSharp.Drawing.XGraphicsPdfPageOptions.Append);
 									PdfSharp.Drawing.XFont xfont = new PdfSharp.Drawing.XFont("Georgia", 25.0, PdfSharp.Drawing.XFontStyleEx.Bold);
 									PdfSharp.Drawing.XSize xsize = xgraphics.MeasureString(text, xfont);
-									xgraphics.TranslateTransform((double)pdfpage.Width / 2.0, (double)pdfpage.Height / 2.0);
-									xgraphics.RotateTransform(-Math.Atan((double)pdfpage.Height / (double)pdfpage.Width) * 180.0 / Math.PI);
-									xgraphics.TranslateTransform(-(double)pdfpage.Width / 2.0, -(double)pdfpage.Height / 2.0);
+									xgraphics.TranslateTransform(pdfpage.Width / 2.0, pdfpage.Height / 2.0);
+									xgraphics.RotateTransform(-Math.Atan(pdfpage.Height / pdfpage.Width) * 180.0 / Math.PI);
+									xgraphics.TranslateTransform(-pdfpage.Width / 2.0, -pdfpage.Height / 2.0);
 									PdfSharp.Drawing.XStringFormat xstringFormat = new PdfSharp.Drawing.XStringFormat();
 									xstringFormat.Alignment = PdfSharp.Drawing.XStringAlignment.Near;
 									xstringFormat.LineAlignment = PdfSharp.Drawing.XLineAlignment.Near;
 									PdfSharp.Drawing.XBrush xbrush = new PdfSharp.Drawing.XSolidBrush(PdfSharp.Drawing.XColor.FromArgb(255, 0, 0, 0));
-									xgraphics.DrawString(text, xfont, xbrush, new PdfSharp.Drawing.XPoint(((double)pdfpage.Width - xsize.Width) / 2.0, ((double)pdfpage.Height - xsize.Height) / 2.0), xstringFormat);
+									xgraphics.DrawString(text, xfont, xbrush, new PdfSharp.Drawing.XPoint((pdfpage.Width - xsize.Width) / 2.0, (pdfpage.Height - xsize.Height) / 2.0), xstringFormat);
 								}
 								if (checkBox3.Checked)
 								{
@@ -467,14 +467,14 @@ namespace PDFSMPro
 									PdfSharp.Drawing.XGraphics xgraphics = PdfSharp.Drawing.XGraphics.FromPdfPage(pdfpage, PdfSharp.Drawing.XGraphicsPdfPageOptions.Append);
 									PdfSharp.Drawing.XFont xfont = new PdfSharp.Drawing.XFont("Georgia", 25.0, PdfSharp.Drawing.XFontStyleEx.Bold);
 									PdfSharp.Drawing.XSize xsize = xgraphics.MeasureString(text, xfont);
-									xgraphics.TranslateTransform((double)pdfpage.Width / 2.0, (double)pdfpage.Height / 2.0);
-									xgraphics.RotateTransform(-Math.Atan((double)pdfpage.Height / (double)pdfpage.Width) * 180.0 / Math.PI);
-									xgraphics.TranslateTransform(-(double)pdfpage.Width / 2.0, -(double)pdfpage.Height / 2.0);
+									xgraphics.TranslateTransform(pdfpage.Width / 2.0, pdfpage.Height / 2.0);
+									xgraphics.RotateTransform(-Math.Atan(pdfpage.Height / pdfpage.Width) * 180.0 / Math.PI);
+									xgraphics.TranslateTransform(-pdfpage.Width / 2.0, -pdfpage.Height / 2.0);
 									PdfSharp.Drawing.XStringFormat xstringFormat = new PdfSharp.Drawing.XStringFormat();
 									xstringFormat.Alignment = PdfSharp.Drawing.XStringAlignment.Near;
 									xstringFormat.LineAlignment = PdfSharp.Drawing.XLineAlignment.Near;
 									PdfSharp.Drawing.XBrush xbrush = new PdfSharp.Drawing.XSolidBrush(PdfSharp.Drawing.XColor.FromArgb(255, 0, 0, 0));
-									xgraphics.DrawString(text, xfont, xbrush, new PdfSharp.Drawing.XPoint(((double)pdfpage.Width - xsize.Width) / 2.0, ((double)pdfpage.Height - xsize.Height) / 2.0), xstringFormat);
+									xgraphics.DrawString(text, xfont, xbrush, new PdfSharp.Drawing.XPoint((pdfpage.Width - xsize.Width) / 2.0, (pdfpage.Height - xsize.Height) / 2.0), xstringFormat);
 								}
 								if (checkBox3.Checked)
 								{
@@ -559,14 +559,14 @@ namespace PDFSMPro
 							PdfSharp.Drawing.XGraphics xgraphics = PdfSharp.Drawing.XGraphics.FromPdfPage(pdfPage3, PdfSharp.Drawing.XGraphicsPdfPageOptions.Append);
 							PdfSharp.Drawing.XFont xfont = new PdfSharp.Drawing.XFont("Georgia", 25.0, PdfSharp.Drawing.XFontStyleEx.Bold);
 							PdfSharp.Drawing.XSize xsize = xgraphics.MeasureString(text, xfont);
-							xgraphics.TranslateTransform((double)pdfPage3.Width / 2.0, (double)pdfPage3.Height / 2.0);
-							xgraphics.RotateTransform(-Math.Atan((double)pdfPage3.Height / (double)pdfPage3.Width) * 180.0 / Math.PI);
-							xgraphics.TranslateTransform(-(double)pdfPage3.Width / 2.0, -(double)pdfPage3.Height / 2.0);
+							xgraphics.TranslateTransform(pdfPage3.Width / 2.0, pdfPage3.Height / 2.0);
+							xgraphics.RotateTransform(-Math.Atan(pdfPage3.Height / pdfPage3.Width) * 180.0 / Math.PI);
+							xgraphics.TranslateTransform(-pdfPage3.Width / 2.0, -pdfPage3.Height / 2.0);
 							PdfSharp.Drawing.XStringFormat xstringFormat = new PdfSharp.Drawing.XStringFormat();
 							xstringFormat.Alignment = PdfSharp.Drawing.XStringAlignment.Near;
 							xstringFormat.LineAlignment = PdfSharp.Drawing.XLineAlignment.Near;
 							PdfSharp.Drawing.XBrush xbrush = new PdfSharp.Drawing.XSolidBrush(PdfSharp.Drawing.XColor.FromArgb(255, 0, 0, 0));
-							xgraphics.DrawString(text, xfont, xbrush, new PdfSharp.Drawing.XPoint(((double)pdfPage3.Width - xsize.Width) / 2.0, ((double)pdfPage3.Height - xsize.Height) / 2.0), xstringFormat);
+							xgraphics.DrawString(text, xfont, xbrush, new PdfSharp.Drawing.XPoint((pdfPage3.Width - xsize.Width) / 2.0, (pdfPage3.Height - xsize.Height) / 2.0), xstringFormat);
 						}
 						// The output is always written directly into the save folder as
 						// "<name>_removed.pdf" and ignores the subfolder checkbox.
