@@ -42,14 +42,13 @@ namespace PDFSMPro
                 {
                     // Column 4 holds the file path and column 5 holds the PDF password. The type
                     // is chosen only by the lowercased ending of the path.
-                    string jpt = listView1.Items[j].SubItems[4].Text;                    
-                    string foo = null;
-                    foo = jpt.ToLower();                    
+                    string filename = listView1.Items[j].SubItems[4].Text;                    
+                    string lowerFilename = filename.ToLower();                    
 
                     // Any path that ends in neither pdf nor tif/tiff falls to the last branch and
                     // is loaded as a picture. If it cannot be loaded, the catch below aborts the
                     // merge.
-                    if (foo.EndsWith("pdf"))
+                    if (lowerFilename.EndsWith("pdf"))
                     {                        
                         //open the document
                         PdfDocument inputDocument = PdfReader.Open(listView1.Items[j].SubItems[4].Text, listView1.Items[j].SubItems[5].Text, PdfDocumentOpenMode.Import);
@@ -84,15 +83,15 @@ namespace PDFSMPro
                         }                        
                         progressBar1.Value = progressBar1.Value + 1;
                     }
-                    else if (foo.ToLower().EndsWith("tiff") || foo.ToLower().EndsWith("tif"))
+                    else if (lowerFilename.EndsWith("tiff") || lowerFilename.EndsWith("tif"))
                     {
                         // This first open is used only to count the frames and is disposed
                         // straight away. The image is then opened again for the actual drawing.
-                        System.Drawing.Image tiffImg = System.Drawing.Image.FromFile(jpt);
+                        System.Drawing.Image tiffImg = System.Drawing.Image.FromFile(filename);
                         int noPages = tiffImg.GetFrameCount(FrameDimension.Page);
                         tiffImg.Dispose();
 
-                        System.Drawing.Image origImage = System.Drawing.Image.FromFile(jpt);
+                        System.Drawing.Image origImage = System.Drawing.Image.FromFile(filename);
                         MemoryStream ms = null;
                         System.Drawing.Image[] pages = new System.Drawing.Image[noPages];
 
@@ -170,7 +169,7 @@ namespace PDFSMPro
                         // An ordinary picture becomes exactly one page, using the same point
                         // conversion and fitting rules as a TIFF frame.
                         XGraphics gfx = XGraphics.FromPdfPage(outputDocument.Pages[i]);
-                        XImage img = XImage.FromGdiPlusImage(System.Drawing.Image.FromFile(jpt));
+                        XImage img = XImage.FromGdiPlusImage(System.Drawing.Image.FromFile(filename));
 
                         double h = 0;
                         double v = 0;
@@ -271,11 +270,10 @@ namespace PDFSMPro
                 int i = 0;
                 for (int j = 0; j < listView1.Items.Count; j++)
                 {
-                    string jpt = listView1.Items[j].SubItems[4].Text;                    
-                    string foo = null;
-                    foo = jpt.ToLower();                    
+                    string filename = listView1.Items[j].SubItems[4].Text;                    
+                    string lowerFilename = filename.ToLower();                    
 
-                    if (foo.EndsWith("pdf"))
+                    if (lowerFilename.EndsWith("pdf"))
                     {
                         //open the document
                         PdfDocument inputDocument = PdfReader.Open(listView1.Items[j].SubItems[4].Text, listView1.Items[j].SubItems[5].Text, PdfDocumentOpenMode.Import);
@@ -301,15 +299,15 @@ namespace PDFSMPro
                         }                        
                         progressBar1.Value = progressBar1.Value + 1;
                     }
-                    else if (foo.ToLower().EndsWith("tiff") || foo.ToLower().EndsWith("tif"))
+                    else if (lowerFilename.EndsWith("tiff") || lowerFilename.EndsWith("tif"))
                     {
-                        System.Drawing.Image tiffImg = System.Drawing.Image.FromFile(jpt);
+                        System.Drawing.Image tiffImg = System.Drawing.Image.FromFile(filename);
                         int noPages = tiffImg.GetFrameCount(FrameDimension.Page);
                         tiffImg.Dispose();
 
                         // Reopened after counting the frames. Each frame is selected in turn and
                         // copied out through a memory stream.
-                        System.Drawing.Image origImage = System.Drawing.Image.FromFile(jpt);
+                        System.Drawing.Image origImage = System.Drawing.Image.FromFile(filename);
                         MemoryStream ms = null;
                         System.Drawing.Image[] pages = new System.Drawing.Image[noPages];
 
@@ -373,7 +371,7 @@ namespace PDFSMPro
                         PdfPage page = outputDocument.AddPage();
 
                         XGraphics gfx = XGraphics.FromPdfPage(outputDocument.Pages[i]);
-                        XImage img = XImage.FromGdiPlusImage(System.Drawing.Image.FromFile(jpt));
+                        XImage img = XImage.FromGdiPlusImage(System.Drawing.Image.FromFile(filename));
 
                         double h = 0;
                         double v = 0;
@@ -469,7 +467,7 @@ namespace PDFSMPro
                 int z = 0;
                 for (int j = 0; j < listView1.Items.Count; j++)
                 {
-                    string jpt = listView1.Items[j].SubItems[4].Text;                    
+                    string filename = listView1.Items[j].SubItems[4].Text;                    
                     string[] customs = null;
 
                     // Which ranges to use: the row's own text comes first, then the shared
@@ -492,10 +490,9 @@ namespace PDFSMPro
                             customs = ("1-" + listView1.Items[z].SubItems[2].Text).Split(',');
                         }
                     }
-                    string foo = null;
-                    foo = jpt.ToLower();                    
+                    string lowerFilename = filename.ToLower();                    
 
-                    if (foo.EndsWith("pdf"))
+                    if (lowerFilename.EndsWith("pdf"))
                     {
                         //open the document
                         PdfDocument inputDocument = PdfReader.Open(listView1.Items[j].SubItems[4].Text, listView1.Items[j].SubItems[5].Text, PdfDocumentOpenMode.Import);
@@ -549,13 +546,13 @@ namespace PDFSMPro
                         }
                         progressBar1.Value = progressBar1.Value + 1;
                     }
-                    else if (foo.ToLower().EndsWith("tiff") || foo.ToLower().EndsWith("tif"))
+                    else if (lowerFilename.EndsWith("tiff") || lowerFilename.EndsWith("tif"))
                     {
-                        System.Drawing.Image tiffImg = System.Drawing.Image.FromFile(jpt);
+                        System.Drawing.Image tiffImg = System.Drawing.Image.FromFile(filename);
                         int noPages = tiffImg.GetFrameCount(FrameDimension.Page);
                         tiffImg.Dispose();
 
-                        System.Drawing.Image origImage = System.Drawing.Image.FromFile(jpt);
+                        System.Drawing.Image origImage = System.Drawing.Image.FromFile(filename);
                         MemoryStream ms = null;
                         System.Drawing.Image[] pages = new System.Drawing.Image[noPages];
 
@@ -620,7 +617,7 @@ namespace PDFSMPro
 
                         // A picture ignores the page ranges and always becomes one page.
                         XGraphics gfx = XGraphics.FromPdfPage(outputDocument.Pages[i]);
-                        XImage img = XImage.FromGdiPlusImage(System.Drawing.Image.FromFile(jpt));
+                        XImage img = XImage.FromGdiPlusImage(System.Drawing.Image.FromFile(filename));
                         double h = 0;
                         double v = 0;
                         h = (img.PixelWidth * 72 / img.HorizontalResolution);

@@ -32,9 +32,8 @@ namespace PDFSMPro
                 for (int itemCtr = 0; itemCtr < listView1.Items.Count; itemCtr++)
                 {
                     string filename = listView1.Items[itemCtr].SubItems[4].Text;
-                    string filename2 = null;
-                    filename2 = filename.ToLower();
-                    if (filename2.EndsWith("pdf") == true)
+                    string lowerFilename = filename.ToLower();
+                    if (lowerFilename.EndsWith("pdf") == true)
                     {
 
                         // The password comes from column 5 of the list row. Import mode is needed
@@ -82,9 +81,9 @@ namespace PDFSMPro
                     }
                     else
                     {
-                        // filename2 is already lower-case, so ".tif" and ".tiff" match in any
+                        // lowerFilename is already lower-case, so ".tif" and ".tiff" match in any
                         // letter case. Any other extension falls to the single-image branch below.
-                        if (filename2.ToLower().EndsWith("tiff") == true || filename2.ToLower().EndsWith("tif") == true)
+                        if (lowerFilename.EndsWith("tiff") == true || lowerFilename.EndsWith("tif") == true)
                         {
                             // Getting Image from file
                             Image imgTiff = Image.FromFile(filename);
@@ -94,7 +93,7 @@ namespace PDFSMPro
                             // are read through a second handle opened on the next line.
                             imgTiff.Dispose();
 
-                            Image imagenTIF = Image.FromFile((filename));
+                            Image imagenTIF = Image.FromFile(filename);
                             MemoryStream ms = null;
                             Image[] paginasTif = new Image[totalPages];
                             // The first frame dimension of a multi-page TIFF is the page
@@ -290,9 +289,8 @@ namespace PDFSMPro
                 for (int itemCtr = 0; itemCtr < listView1.Items.Count; itemCtr++)
                 {
                     string filename = listView1.Items[itemCtr].SubItems[4].Text;
-                    string filename2 = null;
-                    filename2 = filename.ToLower();
-                    if (filename2.EndsWith("pdf") == true)
+                    string lowerFilename = filename.ToLower();
+                    if (lowerFilename.EndsWith("pdf") == true)
                     {
 
                         PdfDocument inputDocument = PdfReader.Open(listView1.Items[itemCtr].SubItems[4].Text, listView1.Items[itemCtr].SubItems[5].Text, PdfDocumentOpenMode.Import);
@@ -328,7 +326,7 @@ namespace PDFSMPro
                     }
                     else
                     {
-                        if (filename2.ToLower().EndsWith("tiff") == true || filename2.ToLower().EndsWith("tif") == true)
+                        if (lowerFilename.EndsWith("tiff") == true || lowerFilename.EndsWith("tif") == true)
                         {
                             // Getting Image from file
                             Image imgTiff = Image.FromFile(filename);
@@ -336,7 +334,7 @@ namespace PDFSMPro
                             int totalPages = imgTiff.GetFrameCount(FrameDimension.Page);
                             imgTiff.Dispose();
 
-                            Image imagenTIF = Image.FromFile((filename));
+                            Image imagenTIF = Image.FromFile(filename);
                             MemoryStream ms = null;
                             Image[] paginasTif = new Image[totalPages];
                             Guid guid = imagenTIF.FrameDimensionsList[0];

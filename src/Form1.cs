@@ -498,10 +498,9 @@ namespace PDFSMPro
             int DocputCount = 0;
             for (int fileCount = 0; fileCount < this.listView1.Items.Count; fileCount++)
             {
-                string ext = this.listView1.Items[fileCount].SubItems[4].Text;
-                string fileExt = null;
-                fileExt = ext.ToLower();
-                if (fileExt.EndsWith("pdf"))
+                string filename = this.listView1.Items[fileCount].SubItems[4].Text;
+                string lowerFilename = filename.ToLower();
+                if (lowerFilename.EndsWith("pdf"))
                 {
                     PdfDocument pos = PdfReader.Open(this.listView1.Items[fileCount].SubItems[4].Text, this.listView1.Items[fileCount].SubItems[5].Text, PdfDocumentOpenMode.Import);
                     p.Info.Title = this.textBoxMTitle.Text;
@@ -522,14 +521,14 @@ namespace PDFSMPro
                 }
                 else
                 {
-                    if (fileExt.ToLower().EndsWith("tiff") || fileExt.ToLower().EndsWith("tif"))
+                    if (lowerFilename.EndsWith("tiff") || lowerFilename.EndsWith("tif"))
                     {
 
-                        System.Drawing.Image img = System.Drawing.Image.FromFile(ext);
+                        System.Drawing.Image img = System.Drawing.Image.FromFile(filename);
                         int frameCount = img.GetFrameCount(FrameDimension.Page);
                         img.Dispose();
 
-                        System.Drawing.Image newImage = System.Drawing.Image.FromFile(ext);
+                        System.Drawing.Image newImage = System.Drawing.Image.FromFile(filename);
                         MemoryStream ms = null;
                         System.Drawing.Image[] imgs = new System.Drawing.Image[frameCount];
                         //Find the frame dimensions
@@ -590,7 +589,7 @@ namespace PDFSMPro
                         PdfPage Page = p.AddPage();
                         XGraphics gfx = XGraphics.FromPdfPage(p.Pages[DocputCount]);
 
-                        XImage xImg = XImage.FromGdiPlusImage(System.Drawing.Image.FromFile(ext));
+                        XImage xImg = XImage.FromGdiPlusImage(System.Drawing.Image.FromFile(filename));
                         double px = 0;
                         double py = 0;
 
@@ -690,10 +689,9 @@ namespace PDFSMPro
                 int DocputCount = 0;
                 for (int fileCount = 0; fileCount < this.listView1.Items.Count; fileCount++)
                 {
-                    string ext = this.listView1.Items[fileCount].SubItems[4].Text;
-                    string fileExt = null;
-                    fileExt = ext.ToLower();
-                    if (fileExt.EndsWith("pdf"))
+                    string filename = this.listView1.Items[fileCount].SubItems[4].Text;
+                    string lowerFilename = filename.ToLower();
+                    if (lowerFilename.EndsWith("pdf"))
                     {
                         PdfDocument pos = PdfReader.Open(this.listView1.Items[fileCount].SubItems[4].Text, this.listView1.Items[fileCount].SubItems[5].Text, PdfDocumentOpenMode.Import);
                         p.Info.Title = this.textBoxMTitle.Text;
@@ -716,13 +714,13 @@ namespace PDFSMPro
                     }
                     else
                     {
-                        if (fileExt.ToLower().EndsWith("tiff") || fileExt.ToLower().EndsWith("tif"))
+                        if (lowerFilename.EndsWith("tiff") || lowerFilename.EndsWith("tif"))
                         {
-                            System.Drawing.Image img = System.Drawing.Image.FromFile(ext);
+                            System.Drawing.Image img = System.Drawing.Image.FromFile(filename);
                             int frameCount = img.GetFrameCount(FrameDimension.Page);
                             img.Dispose();
 
-                            System.Drawing.Image newImage = System.Drawing.Image.FromFile(ext);
+                            System.Drawing.Image newImage = System.Drawing.Image.FromFile(filename);
                             MemoryStream ms = null;
                             System.Drawing.Image[] imgs = new System.Drawing.Image[frameCount];
                             //Find the frame dimensions
@@ -785,7 +783,7 @@ namespace PDFSMPro
                             XGraphics gfx = XGraphics.FromPdfPage(p.Pages[DocputCount]);
 
 
-                            XImage xImg = XImage.FromGdiPlusImage(System.Drawing.Image.FromFile(ext));
+                            XImage xImg = XImage.FromGdiPlusImage(System.Drawing.Image.FromFile(filename));
                             double px = 0;
                             double py = 0;
 
