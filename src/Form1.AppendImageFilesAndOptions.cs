@@ -432,16 +432,16 @@ namespace PDFSMPro
 
 		private void buttonAddFiles_Click(object sender, System.EventArgs e)
 		{
-			ADDFiles();
+			AddFiles();
 		}
 		
 		/// <summary>
 		/// Adds the chosen files as rows. Columns: 0 blank marker, 1 name, 2 page or frame count, 3
 		/// extension, 4 full path, 5 password.
 		/// </summary>
-		private void ADDFiles()
+		private void AddFiles()
 		{
-			string fileextension = null;;
+			string lowerFilename = null;
 			try
 			{
 				DialogResult result2 = openFileDialog1.ShowDialog();
@@ -449,8 +449,8 @@ namespace PDFSMPro
 				{
 					foreach(string path in openFileDialog1.FileNames)
 					{
-						fileextension = path.ToLower();
-						if(fileextension.EndsWith(".pdf"))
+						lowerFilename = path.ToLower();
+						if(lowerFilename.EndsWith(".pdf"))
 						{
 							try
 							{
@@ -463,7 +463,7 @@ namespace PDFSMPro
 								// Substring(1,3) keeps three letters, so ".tiff" shows as "TIF"
 								// and ".jpeg" as "JPE"; an extension with fewer than three letters
 								// throws.
-								addpath.SubItems.Add(Path.GetExtension(path).Substring(1,3).ToUpper().ToString());
+								addpath.SubItems.Add(Path.GetExtension(path).Substring(1,3).ToUpper());
 								addpath.SubItems.Add(path);
 								addpath.SubItems.Add("");
 								Application.DoEvents();
@@ -479,7 +479,7 @@ namespace PDFSMPro
 									addpath = this.listView1.Items.Add("");
 									addpath.SubItems.Add(Path.GetFileName(path));
 									addpath.SubItems.Add(GetNoOfPagesPDF(path).ToString());
-									addpath.SubItems.Add(Path.GetExtension(path).Substring(1,3).ToUpper().ToString());
+									addpath.SubItems.Add(Path.GetExtension(path).Substring(1,3).ToUpper());
 									addpath.SubItems.Add(path);
 									addpath.SubItems.Add("Required!");
 									listView1.Items[listView1.Items.Count-1].SubItems[0].ForeColor = System.Drawing.Color.Red;
@@ -508,7 +508,7 @@ namespace PDFSMPro
 								addpath = this.listView1.Items.Add("");
 								addpath.SubItems.Add(Path.GetFileName(path));
 								addpath.SubItems.Add(total.ToString());
-								addpath.SubItems.Add(Path.GetExtension(path).Substring(1,3).ToUpper().ToString());
+								addpath.SubItems.Add(Path.GetExtension(path).Substring(1,3).ToUpper());
 								addpath.SubItems.Add(path);
 								addpath.SubItems.Add("");
 								Application.DoEvents();
@@ -533,21 +533,21 @@ namespace PDFSMPro
 
 				if(result == DialogResult.OK)
 				{
-					string foldername = folderBrowserDialog1.SelectedPath.ToString();
+					string foldername = folderBrowserDialog1.SelectedPath;
 					// Only the top level of the folder is listed, not subfolders.
-					foreach(string pdf in Directory.GetFiles(foldername))
+					foreach(string path in Directory.GetFiles(foldername))
 					{
-						if(pdf.ToLower().EndsWith(".pdf"))
+						if(path.ToLower().EndsWith(".pdf"))
 						{
 							try
 							{
-								PdfDocument PDFfile = PdfReader.Open(pdf.ToString(), PdfDocumentOpenMode.Import);
+								PdfDocument PDFfile = PdfReader.Open(path, PdfDocumentOpenMode.Import);
 								ListViewItem addpath;
 								addpath = this.listView1.Items.Add("");
-								addpath.SubItems.Add(Path.GetFileName(pdf.ToString()));
+								addpath.SubItems.Add(Path.GetFileName(path));
 								addpath.SubItems.Add(PDFfile.PageCount.ToString());
-								addpath.SubItems.Add(Path.GetExtension(pdf.ToString()).Substring(1,3).ToUpper().ToString());
-								addpath.SubItems.Add(pdf.ToString());
+								addpath.SubItems.Add(Path.GetExtension(path).Substring(1,3).ToUpper());
+								addpath.SubItems.Add(path);
 								addpath.SubItems.Add("");
 								Application.DoEvents();
 							}
@@ -557,10 +557,10 @@ namespace PDFSMPro
 								{
 									ListViewItem addpath;
 									addpath = this.listView1.Items.Add("");
-									addpath.SubItems.Add(Path.GetFileName(pdf.ToString()));
-									addpath.SubItems.Add(GetNoOfPagesPDF(pdf).ToString());
-									addpath.SubItems.Add(Path.GetExtension(pdf.ToString()).Substring(1,3).ToUpper());
-									addpath.SubItems.Add(pdf.ToString());
+									addpath.SubItems.Add(Path.GetFileName(path));
+									addpath.SubItems.Add(GetNoOfPagesPDF(path).ToString());
+									addpath.SubItems.Add(Path.GetExtension(path).Substring(1,3).ToUpper());
+									addpath.SubItems.Add(path);
 									addpath.SubItems.Add("Required!");
 									listView1.Items[listView1.Items.Count-1].SubItems[0].ForeColor = System.Drawing.Color.Red;
 									Application.DoEvents();
@@ -571,11 +571,11 @@ namespace PDFSMPro
 								}
 							}
 						}
-						else if(radioMerge.Checked && checkBoxIncludeImg.Checked && (pdf.ToLower().EndsWith(".jpg") || pdf.ToLower().EndsWith(".jpeg") || pdf.ToLower().EndsWith(".bmp") ||
-							pdf.ToLower().EndsWith(".png") || pdf.ToLower().EndsWith(".gif") || pdf.ToLower().EndsWith(".tif") || pdf.ToLower().EndsWith(".tiff") || pdf.ToLower().EndsWith(".pic") || 
-							pdf.ToLower().EndsWith(".ico")))
+						else if(radioMerge.Checked && checkBoxIncludeImg.Checked && (path.ToLower().EndsWith(".jpg") || path.ToLower().EndsWith(".jpeg") || path.ToLower().EndsWith(".bmp") ||
+							path.ToLower().EndsWith(".png") || path.ToLower().EndsWith(".gif") || path.ToLower().EndsWith(".tif") || path.ToLower().EndsWith(".tiff") || path.ToLower().EndsWith(".pic") || 
+							path.ToLower().EndsWith(".ico")))
 						{
-							System.Drawing.Image tiffImage = System.Drawing.Image.FromFile(pdf.ToString());
+							System.Drawing.Image tiffImage = System.Drawing.Image.FromFile(path);
 							System.Drawing.Imaging.FrameDimension objDimension = new 
 								System.Drawing.Imaging.FrameDimension(tiffImage.FrameDimensionsList[0]);  
 							int total =tiffImage.GetFrameCount(objDimension);
@@ -583,10 +583,10 @@ namespace PDFSMPro
 							
 							ListViewItem addpath;
 							addpath = this.listView1.Items.Add("");
-							addpath.SubItems.Add(Path.GetFileName(pdf));
+							addpath.SubItems.Add(Path.GetFileName(path));
 							addpath.SubItems.Add(total.ToString());
-							addpath.SubItems.Add(Path.GetExtension(pdf).Substring(1,3).ToUpper());
-							addpath.SubItems.Add(pdf);
+							addpath.SubItems.Add(Path.GetExtension(path).Substring(1,3).ToUpper());
+							addpath.SubItems.Add(path);
 							addpath.SubItems.Add("");
 							Application.DoEvents();
 						}
@@ -747,7 +747,7 @@ namespace PDFSMPro
 					DialogResult result = folderBrowserDialog1.ShowDialog();
 					if(result == DialogResult.OK)
 					{
-						textBoxSavepath.Text = folderBrowserDialog1.SelectedPath.ToString();
+						textBoxSavepath.Text = folderBrowserDialog1.SelectedPath;
 					}
 				}
 			}
