@@ -3,7 +3,6 @@ namespace PDFSMPro
     using System;
     using System.Diagnostics;
     using System.IO;
-    using System.Runtime.CompilerServices;
     using System.Windows.Forms;
     using PdfSharp.Drawing;
     using PdfSharp.Pdf;

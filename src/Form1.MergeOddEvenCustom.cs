@@ -2,14 +2,11 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
-using System.Runtime.InteropServices;
-using Microsoft.Win32;
 
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
 using PdfSharp.Drawing;
 using System.Drawing.Imaging;
-using PdfSharp.Pdf.Security;
 
 namespace PDFSMPro
 {

@@ -3,13 +3,11 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.IO;
-using System.Data.OleDb;
 using System.Drawing.Imaging;
 using PdfSharp;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
 using PdfSharp.Drawing;
-using System.Data.SqlClient;
 
 
 

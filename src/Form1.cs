@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using System.Data;
 using System.Drawing.Imaging;//For Image Processing
 using System.IO;// For File Handling
 
