@@ -374,7 +374,7 @@ namespace PDFSMPro
                     // trimmed per entry.
                     string filenamelist = this.textBoxFix.Text.Trim() + "," + this.listView1.Items[index].SubItems[4].Text;
                     filelist = filenamelist.Split(',');
-                    PdfDocument doc1 = new PdfDocument();
+                    PdfDocument outputDocument = new PdfDocument();
                     foreach (string path in filelist)
                     {
                         PdfDocument document;
@@ -394,28 +394,28 @@ namespace PDFSMPro
                         // itself.
                         if (this.checkBoxMeta.Checked)
                         {
-                            doc1.Info.Title = document.Info.Title;
-                            doc1.Info.Author = document.Info.Author;
-                            doc1.Info.Subject = document.Info.Subject;
-                            doc1.Info.Keywords = document.Info.Keywords;
+                            outputDocument.Info.Title = document.Info.Title;
+                            outputDocument.Info.Author = document.Info.Author;
+                            outputDocument.Info.Subject = document.Info.Subject;
+                            outputDocument.Info.Keywords = document.Info.Keywords;
                         }
                         else
                         {
-                            doc1.Info.Title = this.textBoxMTitle.Text;
-                            doc1.Info.Author = this.textBoxMAuthor.Text;
-                            doc1.Info.Subject = this.textBoxMSubject.Text;
-                            doc1.Info.Keywords = this.textBoxMKeywords.Text;
+                            outputDocument.Info.Title = this.textBoxMTitle.Text;
+                            outputDocument.Info.Author = this.textBoxMAuthor.Text;
+                            outputDocument.Info.Subject = this.textBoxMSubject.Text;
+                            outputDocument.Info.Keywords = this.textBoxMKeywords.Text;
                         }
-                        doc1.Info.ModificationDate = DateTime.Now;
+                        outputDocument.Info.ModificationDate = DateTime.Now;
                         int pageCount = document.PageCount;
                         for (int i = 0; i < pageCount; i++)
                         {
                             PdfPage page = document.Pages[i];
-                            doc1.AddPage(page);
+                            outputDocument.AddPage(page);
                         }
                     }
                     string text = "Purchase RalvoTec PDF Split & Merge Pro to remove watermark";
-                    foreach (PdfPage page in doc1.Pages)
+                    foreach (PdfPage page in outputDocument.Pages)
                     {
                         XGraphics gfx = XGraphics.FromPdfPage(page, XGraphicsPdfPageOptions.Append);
                         XFont font = new XFont("Georgia", 25.0, XFontStyleEx.Bold);
@@ -432,7 +432,7 @@ namespace PDFSMPro
                         // finished before Save.
                         gfx.Dispose();
                     }
-                    doc1.Save(this.textBoxSavepath.Text + @"\" + name + "_prefix.pdf");
+                    outputDocument.Save(this.textBoxSavepath.Text + @"\" + name + "_prefix.pdf");
                     this.progressBar1.Value++;
                     index++;
                 }
@@ -485,7 +485,7 @@ namespace PDFSMPro
                     // at the front.
                     string filenamelist = this.listView1.Items[index].SubItems[4].Text + "," + this.textBoxFix.Text.Trim();
                     filelist = filenamelist.Split(',');
-                    PdfDocument doc1 = new PdfDocument();
+                    PdfDocument outputDocument = new PdfDocument();
 
                     int counter = 0;
 
@@ -505,29 +505,29 @@ namespace PDFSMPro
                         // for every file, with the same result.
                         if (this.checkBoxMeta.Checked == true && counter == 0)
                         {
-                            doc1.Info.Title = document.Info.Title;
-                            doc1.Info.Author = document.Info.Author;
-                            doc1.Info.Subject = document.Info.Subject;
-                            doc1.Info.Keywords = document.Info.Keywords;
+                            outputDocument.Info.Title = document.Info.Title;
+                            outputDocument.Info.Author = document.Info.Author;
+                            outputDocument.Info.Subject = document.Info.Subject;
+                            outputDocument.Info.Keywords = document.Info.Keywords;
                         }
                         else if (!this.checkBoxMeta.Checked)
                         {
-                            doc1.Info.Title = this.textBoxMTitle.Text;
-                            doc1.Info.Author = this.textBoxMAuthor.Text;
-                            doc1.Info.Subject = this.textBoxMSubject.Text;
-                            doc1.Info.Keywords = this.textBoxMKeywords.Text;
+                            outputDocument.Info.Title = this.textBoxMTitle.Text;
+                            outputDocument.Info.Author = this.textBoxMAuthor.Text;
+                            outputDocument.Info.Subject = this.textBoxMSubject.Text;
+                            outputDocument.Info.Keywords = this.textBoxMKeywords.Text;
                         }
-                        doc1.Info.ModificationDate = DateTime.Now;
+                        outputDocument.Info.ModificationDate = DateTime.Now;
                         int pageCount = document.PageCount;
                         for (int i = 0; i < pageCount; i++)
                         {
                             PdfPage page = document.Pages[i];
-                            doc1.AddPage(page);
+                            outputDocument.AddPage(page);
                         }
                         counter++;
                     }
                     string text = "Purchase RalvoTec PDF Split & Merge Pro to remove watermark";
-                    foreach (PdfPage page in doc1.Pages)
+                    foreach (PdfPage page in outputDocument.Pages)
                     {
                         XGraphics gfx = XGraphics.FromPdfPage(page, XGraphicsPdfPageOptions.Append);
                         XFont font = new XFont("Georgia", 25.0, XFontStyleEx.Bold);
@@ -541,7 +541,7 @@ namespace PDFSMPro
                         XBrush brush = new XSolidBrush(XColor.FromArgb(255, 0, 0, 0));
                         gfx.DrawString(text, font, brush, new XPoint((page.Width - size.Width) / 2.0, (page.Height - size.Height) / 2.0), format);
                     }
-                    doc1.Save(this.textBoxSavepath.Text + @"\" + name + "_postfix.pdf");
+                    outputDocument.Save(this.textBoxSavepath.Text + @"\" + name + "_postfix.pdf");
                     this.progressBar1.Value++;
                     index++;
                 }

@@ -318,17 +318,17 @@ namespace PDFSMPro
 				progressBar1.Visible = true;
 				progressBar1.Minimum = 0;
 				progressBar1.Maximum = listView1.Items.Count;
-				// num is incremented in step with i, so it always indexes the same list row.
-				int num = 0;
+				// row is incremented in step with i, so it always indexes the same list row.
+				int row = 0;
 				for (int i = 0; i < listView1.Items.Count; i++)
 				{
 					string[] array = null;
 					// Priority is the row's own text, then the shared custom box, then the whole
 					// document. The fallback builds "1-<n>" from SubItems[2], which is taken as
 					// the page count.
-					if (listView1.Items[num].Text != "")
+					if (listView1.Items[row].Text != "")
 					{
-						array = listView1.Items[num].Text.Split(',');
+						array = listView1.Items[row].Text.Split(',');
 					}
 					else
 					{
@@ -340,7 +340,7 @@ namespace PDFSMPro
 						{
 							// This yields a single token, so the whole document becomes one output
 							// file.
-							array = ("1-" + listView1.Items[num].SubItems[2].Text).Split(',');
+							array = ("1-" + listView1.Items[row].SubItems[2].Text).Split(',');
 						}
 					}
 					PdfSharp.Pdf.PdfDocument pdfDocument = PdfSharp.Pdf.IO.PdfReader.Open(listView1.Items[i].SubItems[4].Text, listView1.Items[i].SubItems[5].Text, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import);
@@ -350,7 +350,7 @@ namespace PDFSMPro
 					// throw, which aborts the batch.
 					for (int j = 0; j <= array.GetUpperBound(0); j++)
 					{
-						string[] array2 = null;
+						string[] split = null;
 						if (array[j].Contains("-"))
 						{
 							PdfSharp.Pdf.PdfDocument pdfDocument2 = new PdfSharp.Pdf.PdfDocument();
@@ -379,8 +379,8 @@ namespace PDFSMPro
 							pdfDocument2.Info.ModificationDate = System.DateTime.Now;
 							// Only the first two parts around '-' are read, so "2-4-9" is treated
 							// as 2..4. A reversed range such as "5-3" adds no pages.
-							array2 = array[j].Split('-');
-							for (int k = System.Convert.ToInt32(array2[0]); k <= System.Convert.ToInt32(array2[1]); k++)
+							split = array[j].Split('-');
+							for (int k = System.Convert.ToInt32(split[0]); k <= System.Convert.ToInt32(split[1]); k++)
 							{
 								// Page numbers past the end are dropped silently, so "8-20" on a
 								// 10-page file yields pages 8..10. A start of 0 or less throws on
@@ -489,7 +489,7 @@ namespace PDFSMPro
 						}
 					}
 					progressBar1.Value = progressBar1.Value + 1;
-					num++;
+					row++;
 				}
 				System.Windows.Forms.MessageBox.Show("PDF files splitted successfully.", "Message", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
 				progressBar1.Value = 0;
@@ -554,19 +554,19 @@ namespace PDFSMPro
 					{
 						string text = "Purchase RalvoTec PDF Split & Merge Pro to remove watermark";
 						//watermark here
-						foreach (PdfSharp.Pdf.PdfPage pdfPage3 in pdfDocument.Pages)
+						foreach (PdfSharp.Pdf.PdfPage pdfpage in pdfDocument.Pages)
 						{
-							PdfSharp.Drawing.XGraphics xgraphics = PdfSharp.Drawing.XGraphics.FromPdfPage(pdfPage3, PdfSharp.Drawing.XGraphicsPdfPageOptions.Append);
+							PdfSharp.Drawing.XGraphics xgraphics = PdfSharp.Drawing.XGraphics.FromPdfPage(pdfpage, PdfSharp.Drawing.XGraphicsPdfPageOptions.Append);
 							PdfSharp.Drawing.XFont xfont = new PdfSharp.Drawing.XFont("Georgia", 25.0, PdfSharp.Drawing.XFontStyleEx.Bold);
 							PdfSharp.Drawing.XSize xsize = xgraphics.MeasureString(text, xfont);
-							xgraphics.TranslateTransform(pdfPage3.Width / 2.0, pdfPage3.Height / 2.0);
-							xgraphics.RotateTransform(-Math.Atan(pdfPage3.Height / pdfPage3.Width) * 180.0 / Math.PI);
-							xgraphics.TranslateTransform(-pdfPage3.Width / 2.0, -pdfPage3.Height / 2.0);
+							xgraphics.TranslateTransform(pdfpage.Width / 2.0, pdfpage.Height / 2.0);
+							xgraphics.RotateTransform(-Math.Atan(pdfpage.Height / pdfpage.Width) * 180.0 / Math.PI);
+							xgraphics.TranslateTransform(-pdfpage.Width / 2.0, -pdfpage.Height / 2.0);
 							PdfSharp.Drawing.XStringFormat xstringFormat = new PdfSharp.Drawing.XStringFormat();
 							xstringFormat.Alignment = PdfSharp.Drawing.XStringAlignment.Near;
 							xstringFormat.LineAlignment = PdfSharp.Drawing.XLineAlignment.Near;
 							PdfSharp.Drawing.XBrush xbrush = new PdfSharp.Drawing.XSolidBrush(PdfSharp.Drawing.XColor.FromArgb(255, 0, 0, 0));
-							xgraphics.DrawString(text, xfont, xbrush, new PdfSharp.Drawing.XPoint((pdfPage3.Width - xsize.Width) / 2.0, (pdfPage3.Height - xsize.Height) / 2.0), xstringFormat);
+							xgraphics.DrawString(text, xfont, xbrush, new PdfSharp.Drawing.XPoint((pdfpage.Width - xsize.Width) / 2.0, (pdfpage.Height - xsize.Height) / 2.0), xstringFormat);
 						}
 						// The output is always written directly into the save folder as
 						// "<name>_removed.pdf" and ignores the subfolder checkbox.

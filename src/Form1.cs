@@ -700,7 +700,7 @@ namespace PDFSMPro
                         p.Info.Creator = "RalvoTec PDF Split & Merge Pro";
                         p.Info.ModificationDate = DateTime.Now;
                         int pput = pos.PageCount;
-                        for (int pNum = Convert.ToInt32(this.R1.Value - System.Convert.ToDecimal(1)); pNum < Convert.ToInt32(this.R2.Value); pNum++)
+                        for (int pNum = Convert.ToInt32(this.R1.Value - 1); pNum < Convert.ToInt32(this.R2.Value); pNum++)
                         {
                             if (pNum < pos.PageCount)
                             {
