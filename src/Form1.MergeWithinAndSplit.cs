@@ -561,11 +561,11 @@ namespace PDFSMPro
                         // file, which CreateDirectory makes if it is missing.
                         if (checkBox3.Checked == true)
                         {
-                            Directory.CreateDirectory(this.textBoxSavepath.Text + "\\" + source + "");
+                            Directory.CreateDirectory(this.textBoxSavepath.Text + "\\" + source);
                             // The file suffix is the 1-based number of the first page in the
                             // chunk, not a running count. Example: chunks of 3 are named _1, _4,
                             // _7.
-                            outputDocument.Save(this.textBoxSavepath.Text + "\\" + source + "" + "\\" + String.Format("{0}_{1}.pdf", source, (i + 1)));
+                            outputDocument.Save(this.textBoxSavepath.Text + "\\" + source + "\\" + String.Format("{0}_{1}.pdf", source, (i + 1)));
                         }
                         else
                         {
@@ -682,10 +682,10 @@ namespace PDFSMPro
 
                             if (checkBox3.Checked == true)
                             {
-                                Directory.CreateDirectory(this.textBoxSavepath.Text + "\\" + source + "");
+                                Directory.CreateDirectory(this.textBoxSavepath.Text + "\\" + source);
                                 // The suffix is the first 1-based page of the piece, so splitting
                                 // the same range twice overwrites the same names.
-                                outputDocument.Save(this.textBoxSavepath.Text + "\\" + source + "" + "\\" + String.Format("{0}_{1}.pdf", source, (i + 1)));
+                                outputDocument.Save(this.textBoxSavepath.Text + "\\" + source + "\\" + String.Format("{0}_{1}.pdf", source, (i + 1)));
                             }
                             else
                             {
@@ -795,8 +795,8 @@ namespace PDFSMPro
 
                         if (checkBox3.Checked == true)
                         {
-                            Directory.CreateDirectory(this.textBoxSavepath.Text + "\\" + source + "");
-                            outputDocument.Save(this.textBoxSavepath.Text + "\\" + source + "" + "\\" + String.Format("{0}_{1}.pdf", source, (i + 1)));
+                            Directory.CreateDirectory(this.textBoxSavepath.Text + "\\" + source);
+                            outputDocument.Save(this.textBoxSavepath.Text + "\\" + source + "\\" + String.Format("{0}_{1}.pdf", source, (i + 1)));
                         }
                         else
                         {
